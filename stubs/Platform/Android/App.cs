@@ -363,6 +363,7 @@ namespace Android.App
     /// <summary>Downloads a request's URI into its destination with HttpClient.</summary>
     public class DownloadManager : Java.Lang.Object
     {
+        public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
         public long Enqueue(Request request)
         {
             var client = new System.Net.Http.HttpClient();

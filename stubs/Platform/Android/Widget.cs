@@ -411,14 +411,19 @@ namespace Android.Widget
         public int MaxValue { get; set; }
         public bool WrapSelectorWheel { get; set; }
         public DescendantFocusability DescendantFocusability2 { get; set; }
-        public string[] GetDisplayedValues() => null;
+        string[] displayed;
+        public string[] GetDisplayedValues() => displayed;
+        public void SetDisplayedValues(string[] values) => displayed = values;
         public int Value
         {
             get => value;
-            set { var old = this.value; this.value = Math.Max(MinValue, Math.Min(MaxValue, value)); if (old != this.value) ValueChanged?.Invoke(this, new ValueChangeEventArgs(old, this.value)); }
+            set { var old = this.value; this.value = Math.Max(MinValue, Math.Min(MaxValue, value)); if (old != this.value) { ValueChanged?.Invoke(this, new ValueChangeEventArgs(old, this.value)); listener?.OnValueChange(this, old, this.value); } }
         }
+        IOnValueChangeListener listener;
+        public void SetOnValueChangedListener(IOnValueChangeListener l) => listener = l;
+        public interface IOnValueChangeListener { void OnValueChange(NumberPicker picker, int oldVal, int newVal); }
         public event EventHandler<ValueChangeEventArgs> ValueChanged;
-        public override string Describe() => base.Describe() + " value " + Value + " (" + MinValue + ".." + MaxValue + ")";
+        public override string Describe() => base.Describe() + " value " + Value + " (" + MinValue + ".." + MaxValue + ")" + (displayed != null ? " shows " + displayed[Value] : "");
         public class ValueChangeEventArgs : EventArgs { public ValueChangeEventArgs(int o, int n) { OldVal = o; NewVal = n; } public int OldVal { get; } public int NewVal { get; } }
     }
 
