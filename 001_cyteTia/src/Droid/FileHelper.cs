@@ -22,6 +22,7 @@ using Environment = Android.OS.Environment;
 using StringBuilder = Java.Lang.StringBuilder;
 
 namespace cyteTia.Droid {
+    using Icon = Mapbox.Annotations.Icon;
 
     /// <summary>
     /// Static helpers that keep map icons as PNG files in the app's private "imgDir" and documents

@@ -4,6 +4,7 @@ using Plugin.Settings;
 using Plugin.Settings.Abstractions;
 
 namespace cyteTia.Droid {
+    using Icon = Mapbox.Annotations.Icon;
     /// <summary>
     /// Static holder of two kinds of state: properties backed by CrossSettings persist across
     /// launches, while the plain fields and auto-properties live only as long as the process.

@@ -55,7 +55,7 @@ namespace cyteTia.Droid
             System.Collections.Generic.List<Route> routes = null;
             // If the Realm cannot be opened, routes stays null and the check reports false.
             try {
-                Realms.Realm _realm = Repository.GetRealm(Settings.Language);
+                Realms.Realm _realm = Manager.GetRealm(Settings.Language);
                 routes = _realm.All<Route>().ToList();
             }
             catch (Exception ex)

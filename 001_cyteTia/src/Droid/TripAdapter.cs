@@ -58,7 +58,7 @@ namespace cyteTia.Droid {
             text.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent) { Weight = 1 };
             text.SetPadding(20, 0, 80, 0);
 
-            var icon = ContentHelper.GetIcon(CrossCurrentActivity.Current.Activity, Resource.Drawable.flag_right, optionalWidth: 80, optionalHeight: 80);
+            var icon = ContentHelper.GetIcon(CrossCurrentActivity.Current.Activity, Resource.Drawable.flag_right, width: 80, height: 80);
 
             content.AddView(icon);
             content.AddView(text);

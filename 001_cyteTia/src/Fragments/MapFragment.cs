@@ -33,6 +33,7 @@ using FloatingActionButton = Clans.Fab.FloatingActionButton;
 
 
 namespace cyteTia.Fragments {
+    using Icon = Mapbox.Annotations.Icon;
 	public class MapFragment : Android.Support.V4.App.Fragment, View.IOnClickListener {
 
         private MapboxMap map;

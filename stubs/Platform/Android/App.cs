@@ -325,6 +325,10 @@ namespace Android.App
     {
         protected AlertDialog(Context context) : base(context) { }
         public void SetMessage(string message) => Message = message;
+        public void SetView(View view) => ContentView = view;
+        public void SetButton(int which, string text, EventHandler<DialogClickEventArgs> handler) =>
+            Choices.Add((which == -1 ? "positive" : which == -2 ? "negative" : "neutral", text, () => handler?.Invoke(this, new DialogClickEventArgs(which))));
+        public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(-2, text, handler);
 
         public class Builder
         {
@@ -345,6 +349,7 @@ namespace Android.App
             }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button("positive", text, handler, -1);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button("negative", text, handler, -2);
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(dialog.Context.GetString(textId), handler);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button("neutral", text, handler, -3);
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
             {
@@ -364,13 +369,17 @@ namespace Android.App
     public class DownloadManager : Java.Lang.Object
     {
         public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
+        public const string ExtraDownloadId = "extra_download_id";
+        readonly System.Collections.Generic.List<string> files = new System.Collections.Generic.List<string>();
+        public Android.Net.Uri GetUriForDownloadedFile(long id) => id > 0 && id <= files.Count ? Android.Net.Uri.FromFile(new Java.IO.File(files[(int)id - 1])) : null;
         public long Enqueue(Request request)
         {
             var client = new System.Net.Http.HttpClient();
             var bytes = client.GetByteArrayAsync(request.Uri.ToString()).Result;
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(request.Destination));
             System.IO.File.WriteAllBytes(request.Destination, bytes);
-            return 1;
+            files.Add(request.Destination);
+            return files.Count;
         }
 
         public class Request : Java.Lang.Object

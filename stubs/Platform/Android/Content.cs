@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 namespace Android.Content
 {
     public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768 }
-    [Flags] public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x04000000, SingleTop = 0x20000000, ClearTask = 0x00008000, NoHistory = 0x40000000, GrantReadUriPermission = 1 }
+    [Flags] public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x04000000, SingleTop = 0x20000000, ClearTask = 0x00008000, NoHistory = 0x40000000, GrantReadUriPermission = 1, NewDocument = 0x00080000, ClearWhenTaskReset = 0x00080000 }
 
     public abstract class Context : Java.Lang.Object
     {
@@ -70,6 +70,8 @@ namespace Android.Content
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ExtraText = "android.intent.extra.TEXT";
+        public const string ExtraSubject = "android.intent.extra.SUBJECT";
+        public const string ExtraEmail = "android.intent.extra.EMAIL";
 
         public Intent() { }
         public Intent(string action) { Action = action; }
@@ -87,6 +89,10 @@ namespace Android.Content
         public Intent PutExtra(string name, long value) { Extras.PutLong(name, value); return this; }
         public Intent PutExtra(string name, bool value) { Extras.PutBoolean(name, value); return this; }
         public Intent PutExtra(string name, double value) { Extras.PutDouble(name, value); return this; }
+        public Intent PutExtra(string name, string[] value) { Extras.PutString(name, string.Join(",", value)); return this; }
+        public Intent PutExtra(string name, Java.Lang.Object value) { Extras.PutString(name, value?.ToString()); return this; }
+        public System.Collections.Generic.List<string> Categories { get; } = new System.Collections.Generic.List<string>();
+        public Intent AddCategory(string category) { Categories.Add(category); return this; }
         public Intent PutExtras(Bundle extras) { Extras.PutAll(extras); return this; }
         public string GetStringExtra(string name) => Extras.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => Extras.GetInt(name, defaultValue);
@@ -110,6 +116,8 @@ namespace Android.Content
     }
 
     public interface IDialogInterface { void Dismiss(); void Cancel(); }
+
+    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
 
     public class DialogClickEventArgs : EventArgs
     {
@@ -263,7 +271,7 @@ namespace Android.Content.Res
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4 }
+    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4, ReverseLandscape = 8, ReversePortrait = 9 }
     public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
     [Flags] public enum ConfigChanges { Orientation = 128, ScreenSize = 1024, KeyboardHidden = 32, Keyboard = 16, Locale = 4, UiMode = 512 }
     public enum Permission { Granted = 0, Denied = -1 }

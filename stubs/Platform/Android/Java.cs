@@ -41,6 +41,10 @@ namespace Java.Lang
     public class StringBuilder : Object
     {
         readonly System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        public StringBuilder() { }
+        public StringBuilder(string s) { sb.Append(s); }
+        public int Length() => sb.Length;
+        public StringBuilder Insert(int offset, string s) { sb.Insert(offset, s); return this; }
         public StringBuilder Append(string s) { sb.Append(s); return this; }
         public StringBuilder Append(object s) { sb.Append(s); return this; }
         public override string ToString() => sb.ToString();

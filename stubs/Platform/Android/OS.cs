@@ -66,6 +66,8 @@ namespace Android.OS
             drive = best;
         }
         public long BlockSizeLong => 4096;
+        public int BlockSize => 4096;
+        public int AvailableBlocks => (int)Math.Min(int.MaxValue, AvailableBlocksLong);
         public long AvailableBlocksLong => (drive?.AvailableFreeSpace ?? 0) / 4096;
         public long BlockCountLong => (drive?.TotalSize ?? 0) / 4096;
         public long AvailableBytes => drive?.AvailableFreeSpace ?? 0;
@@ -137,6 +139,7 @@ namespace Android.Net
         public static Uri Parse(string uriString) => new Uri(uriString);
         public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
         public string Path => System.Uri.TryCreate(value, UriKind.Absolute, out var u) ? u.LocalPath : value;
+        public string LastPathSegment => System.Linq.Enumerable.Last(Path.TrimEnd('/').Split('/'));
         public string Scheme => value.Contains(":") ? value.Substring(0, value.IndexOf(':')) : null;
         public override string ToString() => value;
     }

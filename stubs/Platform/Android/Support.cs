@@ -25,7 +25,7 @@ namespace Android.Support.V4.App
         public bool IsAdded => Activity != null;
         public bool IsVisible => IsAdded && View != null;
         public bool IsResumed { get; internal set; }
-        public bool HasOptionsMenu { get; private set; }
+        public bool HasOptionsMenu { get; set; }
         public bool UserVisibleHint { get; set; } = true;
         public bool RetainInstance { get; set; }
         public string Tag { get; internal set; }

@@ -74,7 +74,7 @@ namespace Android.Util
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    [Flags] public enum GravityFlags { NoGravity = 0, Top = 48, Bottom = 80, Left = 3, Right = 5, Start = 8388611, End = 8388613, CenterVertical = 16, CenterHorizontal = 1, Center = 17, FillHorizontal = 7, ClipHorizontal = 8 }
+    [Flags] public enum GravityFlags { NoGravity = 0, Top = 48, Bottom = 80, Left = 3, Right = 5, Start = 8388611, End = 8388613, CenterVertical = 16, CenterHorizontal = 1, Center = 17, FillHorizontal = 7, FillVertical = 112, ClipHorizontal = 8 }
     public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
     [Flags] public enum SoftInput { StateHidden = 2, AdjustResize = 16, AdjustPan = 32 }
@@ -92,11 +92,14 @@ namespace Android.Views
         public float GetY() => RawY;
     }
 
+    public enum SurfaceOrientation { Rotation0 = 0, Rotation90 = 1, Rotation180 = 2, Rotation270 = 3 }
+
     public class Display : Java.Lang.Object
     {
         public void GetMetrics(DisplayMetrics metrics) { metrics.WidthPixels = 1080; metrics.HeightPixels = 1920; metrics.Density = 2f; metrics.ScaledDensity = 2f; }
         public void GetSize(Point size) { size.X = 1080; size.Y = 1920; }
         public int Width => 1080;
+        public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
         public int Height => 1920;
     }
 
@@ -158,6 +161,7 @@ namespace Android.Views
         public virtual int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : 100;
         public int MeasuredWidth => Width;
         public int MeasuredHeight => Height;
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec) { }
         public int Left => 0;
         public int Top => 0;
         public int Right => Width;

@@ -154,6 +154,8 @@ namespace Android.Widget
         public int Progress { get; set; }
         public int Max { get; set; } = 100;
         public bool Indeterminate { get; set; }
+        public Android.Graphics.Drawables.Drawable ProgressDrawable { get; set; }
+        public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; }
         public override string Describe() => base.Describe() + " " + Progress + "/" + Max;
     }
 

@@ -78,6 +78,8 @@ namespace Square.Picasso
         public RequestCreator Load(Android.Net.Uri uri) => new RequestCreator(context, uri?.ToString());
     }
 
+    public enum MemoryPolicy { NoCache = 1, NoStore = 2 }
+
     public class RequestCreator : Java.Lang.Object
     {
         readonly Context context;
@@ -98,6 +100,8 @@ namespace Square.Picasso
         public RequestCreator Error(int resId) { error = resId; return this; }
         public RequestCreator Transform(ITransformation t) { transformations.Add(t); return this; }
         public RequestCreator NoFade() => this;
+        /// <summary>Nothing is cached here, so every policy loads afresh.</summary>
+        public RequestCreator MemoryPolicy(MemoryPolicy policy, params MemoryPolicy[] more) => this;
 
         /// <summary>Loads the bitmap at once: from a resource, a file, or over HTTP.</summary>
         public Bitmap Get()

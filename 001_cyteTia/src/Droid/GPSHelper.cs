@@ -1,0 +1,23 @@
+using System;
+
+namespace cyteTia.Droid
+{
+    public static class GPSHelper
+    {
+        const double EarthRadiusKm = 6371.0;
+
+        /// <summary>
+        /// Great-circle distance in kilometres between two positions given in degrees.
+        /// </summary>
+        public static double HaversineDistance(double lat1, double lon1, double lat2, double lon2)
+        {
+            double dLat = ToRadians(lat2 - lat1);
+            double dLon = ToRadians(lon2 - lon1);
+            double a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2)
+                + Math.Cos(ToRadians(lat1)) * Math.Cos(ToRadians(lat2)) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
+            return EarthRadiusKm * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
+        }
+
+        static double ToRadians(double degrees) => degrees * Math.PI / 180.0;
+    }
+}
