@@ -33,6 +33,7 @@ namespace Host
             SynchronizationContext.SetSynchronizationContext(looper.Context);
             Action<Exception> error = e => output.WriteLine("! " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message);
 
+            Settle(looper, error, 0);
             looper.Post(() =>
             {
                 app.OnCreate();

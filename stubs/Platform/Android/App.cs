@@ -106,12 +106,13 @@ namespace Android.App
 
         public View ContentView => contentView;
 
-        protected virtual void OnCreate(Bundle savedInstanceState) { }
+        /// <summary>As on Android, the application's lifecycle callbacks run from the base calls.</summary>
+        protected virtual void OnCreate(Bundle savedInstanceState) => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityCreated(this, savedInstanceState));
         public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
         protected virtual void OnPostCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
+        protected virtual void OnStart() => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityStarted(this));
         protected virtual void OnRestart() { }
-        protected virtual void OnResume() { }
+        protected virtual void OnResume() => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityResumed(this));
         protected virtual void OnPause() { }
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
@@ -134,12 +135,11 @@ namespace Android.App
                 case "create":
                     OnCreate(state);
                     OnPostCreate(state);
-                    app?.callbacks.ToList().ForEach(c => c.OnActivityCreated(this, state));
                     InvalidateOptionsMenu();
                     break;
-                case "start": OnStart(); app?.callbacks.ToList().ForEach(c => c.OnActivityStarted(this)); break;
+                case "start": OnStart(); break;
                 case "restart": OnRestart(); break;
-                case "resume": OnResume(); app?.callbacks.ToList().ForEach(c => c.OnActivityResumed(this)); break;
+                case "resume": OnResume(); break;
                 case "pause": OnPause(); app?.callbacks.ToList().ForEach(c => c.OnActivityPaused(this)); break;
                 case "stop": OnStop(); app?.callbacks.ToList().ForEach(c => c.OnActivityStopped(this)); break;
                 case "destroy": OnDestroy(); IsDestroyed = true; app?.callbacks.ToList().ForEach(c => c.OnActivityDestroyed(this)); break;

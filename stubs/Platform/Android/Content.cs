@@ -238,7 +238,13 @@ namespace Android.Content.Res
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { Density = 2f, WidthPixels = 1080, HeightPixels = 1920, DensityDpi = Android.Util.DisplayMetricsDensity.Xhigh };
         public void UpdateConfiguration(Configuration config, Android.Util.DisplayMetrics metrics) { Configuration.Locale = config.Locale; }
 
-        public string GetString(int id) => Android.Runtime.ResourceTable.Value("string", Android.Runtime.ResourceTable.Name(id).name) ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
+        /// <summary>A string; a colour reads as its text "#aarrggbb", as Android coerces it.</summary>
+        public string GetString(int id)
+        {
+            var (type, name) = Android.Runtime.ResourceTable.Name(id);
+            if (type == "color") return "#" + ((uint)GetColor(id)).ToString("x8");
+            return Android.Runtime.ResourceTable.Value("string", name) ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
+        }
         public int GetColor(int id) => Android.Graphics.Color.ParseColor(Android.Runtime.ResourceTable.Value("color", Android.Runtime.ResourceTable.Name(id).name) ?? "#000000").ToArgb();
         public int GetColor(int id, Theme theme) => GetColor(id);
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => new Android.Graphics.Drawables.BitmapDrawable(Android.Graphics.BitmapFactory.DecodeResource(this, id));
