@@ -31,7 +31,8 @@ namespace Host
             Application.Context = app;
             var looper = Looper.MainLooper;
             SynchronizationContext.SetSynchronizationContext(looper.Context);
-            Action<Exception> error = e => output.WriteLine("! " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message);
+            var trace = System.Environment.GetEnvironmentVariable("HOST_TRACE") != null;
+            Action<Exception> error = e => output.WriteLine("! " + (e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message + (trace ? "\n" + e : ""));
 
             Settle(looper, error, 0);
             looper.Post(() =>
@@ -88,7 +89,8 @@ namespace Host
                 case "item":
                     var list = Find(Arg(1));
                     int n = int.Parse(Arg(2));
-                    if (list is AdapterView adapterView) adapterView.PerformItemClick(adapterView.GetChildAt(n), n, n);
+                    if (list is Android.Support.V4.View.ViewPager pager) pager.CurrentItem = n;
+                    else if (list is AdapterView adapterView) adapterView.PerformItemClick(adapterView.GetChildAt(n), n, n);
                     else ((ViewGroup)list).GetChildAt(n).PerformClick();
                     break;
                 case "menu":

@@ -99,8 +99,8 @@ namespace Android.Widget
     {
         public Switch(Context context) : base(context) { }
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; }
-        public Android.Graphics.Drawables.Drawable TrackDrawable { get; set; }
+        public Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; } = new Android.Graphics.Drawables.Drawable();
+        public Android.Graphics.Drawables.Drawable TrackDrawable { get; set; } = new Android.Graphics.Drawables.Drawable();
         public string TextOn { get; set; }
         public string TextOff { get; set; }
     }
