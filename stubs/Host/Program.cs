@@ -16,7 +16,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Help = "commands: tap ID | type ID TEXT | item LIST N | menu ID | marker N | choose KEY | open ACTIVITY | wait | back | quit | help";
+        const string Help = "commands: tap ID|TEXT|CLASS | type ID TEXT | item LIST N | menu ID | marker N | choose KEY | open ACTIVITY | wait | back | quit | help";
 
         public static int Main(string[] args) => Run(Console.In, Console.Out);
 
@@ -74,8 +74,9 @@ namespace Host
             {
                 case "tap":
                     var dialog = ActivityStack.Dialogs.LastOrDefault();
-                    if (dialog != null && dialog.Choose(Arg(1))) return;
-                    Find(Arg(1)).PerformClick();
+                    var target = string.Join(" ", part.Skip(1));
+                    if (dialog != null && dialog.Choose(target)) return;
+                    Find(target).PerformClick();
                     break;
                 case "choose":
                     if (!ActivityStack.Dialogs.Last().Choose(Arg(1))) throw new ArgumentException("no choice " + part[1]);
@@ -87,7 +88,7 @@ namespace Host
                     else ((TextView)view).Text = text;
                     break;
                 case "item":
-                    var list = Find(Arg(1));
+                    var list = Views(ActivityStack.Top).LastOrDefault(v => v.GetType().Name == Arg(1)) ?? Find(Arg(1));
                     int n = int.Parse(Arg(2));
                     if (list is Android.Support.V4.View.ViewPager pager) pager.CurrentItem = n;
                     else if (list is AdapterView adapterView) adapterView.PerformItemClick(adapterView.GetChildAt(n), n, n);
@@ -122,8 +123,11 @@ namespace Host
         {
             var id = Android.Runtime.ResourceTable.Id("@id/" + name);
             var dialog = ActivityStack.Dialogs.LastOrDefault();
-            var found = (dialog?.ContentView != null ? Views(dialog.ContentView) : Enumerable.Empty<View>())
-                .Concat(Views(ActivityStack.Top)).FirstOrDefault(v => v.Id == id && v.Id != 0);
+            var all = (dialog?.ContentView != null ? Views(dialog.ContentView) : Enumerable.Empty<View>()).Concat(Views(ActivityStack.Top)).ToList();
+            // By id, else by the text shown, else by the kind of view.
+            var found = all.FirstOrDefault(v => v.Id == id && v.Id != 0)
+                ?? all.FirstOrDefault(v => v is TextView t && t.Visibility == ViewStates.Visible && string.Equals(t.Text, name, StringComparison.OrdinalIgnoreCase))
+                ?? all.FirstOrDefault(v => v.GetType().Name == name);
             return found ?? throw new ArgumentException("no view " + name + " on this screen");
         }
 

@@ -220,8 +220,12 @@ namespace Realms
                 var woven = type.GetCustomAttribute<WovenAttribute>();
                 if (woven != null)
                 {
-                    obj.IsManaged = true;
+                    // As in Realm, the object is created with its primary key; the helper copies the rest.
                     var helper = (IRealmObjectHelper)Activator.CreateInstance(woven.HelperType, true);
+                    object keyValue = null;
+                    if (key != null) helper.TryGetPrimaryKeyValue(obj, out keyValue);
+                    obj.IsManaged = true;
+                    if (key != null) obj.values[key.Name] = keyValue;
                     helper.CopyToRealm(obj, update, false);
                 }
                 else
