@@ -219,8 +219,8 @@ namespace cyteTia.Droid
             navigationView.NavigationItemSelected += NavigationView_NavigationItemSelected;
             navigationView.ItemIconTintList = null;
 
-            // The toolbar field is never assigned before this call, so the toggle is built with a
-            // null toolbar.
+            toolbar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar);
+            SetSupportActionBar(toolbar);
             drawerToggle = new MyActionBarDrawerToggle(this, drawerLayout, toolbar, Resource.String.openDrawer, Resource.String.closeDrawer);
 
             drawerLayout.SetDrawerListener(drawerToggle);
@@ -366,6 +366,7 @@ namespace cyteTia.Droid
             switch (itemId)
             {
                 case Resource.Id.nav_map:
+                case Resource.Id.tabMap:
                     // Passing false switches pages without the scroll animation.
                     viewPager.SetCurrentItem(0, false);
                     break;
@@ -373,6 +374,7 @@ namespace cyteTia.Droid
                     viewPager.SetCurrentItem(1, false);
                     break;
                 case Resource.Id.nav_discover:
+                case Resource.Id.navigation_discover:
                     viewPager.SetCurrentItem(2, false);
                     break;
                 case Resource.Id.nav_settings:
