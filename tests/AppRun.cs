@@ -32,12 +32,15 @@ namespace Tests
         /// <summary>The host's whole output for the typed commands.</summary>
         public string Run(string dataDir, params string[] commands) => RunAgainst(Port, dataDir, commands);
 
+        /// <summary>Where the device is (DEVICE_POSITION); at the central station by default.</summary>
+        public string Position = "52.5251,13.3694";
+
         public string RunAgainst(int serverPort, string dataDir, params string[] commands)
         {
             var info = new ProcessStartInfo("dotnet", Path.Combine(Bin, "cyteTia.Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
             info.Environment["CYTETIA_DATA"] = dataDir;
             info.Environment["CYTETIA_SERVER"] = "http://localhost:" + serverPort + "/";
-            info.Environment["DEVICE_POSITION"] = "52.5251,13.3694";
+            info.Environment["DEVICE_POSITION"] = Position;
             info.Environment["LANG"] = "en_US.UTF-8";
             using var host = Process.Start(info);
             host.StandardInput.WriteLine(string.Join("\n", commands) + "\nquit");
@@ -47,13 +50,27 @@ namespace Tests
             return output;
         }
 
-        /// <summary>A data folder in which the project has been downloaded and the app started once.</summary>
+        string downloaded;
+
+        /// <summary>A new data folder holding the downloaded project (downloaded once per test class).</summary>
         public string Downloaded()
         {
+            lock (this)
+            {
+                if (downloaded == null) { downloaded = NewDataDir(); Run(downloaded, "tap downloadButton", "wait"); }
+            }
             var dir = NewDataDir();
-            Run(dir, "tap downloadButton", "wait");
+            foreach (var file in Directory.GetFiles(downloaded, "*", SearchOption.AllDirectories))
+            {
+                var target = Path.Combine(dir, Path.GetRelativePath(downloaded, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
             return dir;
         }
+
+        /// <summary>The part of the output after the given command.</summary>
+        public static string After(string output, string command) => output.Substring(output.LastIndexOf("> " + command));
 
         public void Dispose() { try { server.Kill(); } catch (Exception) { } }
     }

@@ -13,6 +13,7 @@ namespace Server
     public static class Trip
     {
         const double WalkKmh = 4.5;
+        const double MaxWalkKm = 3;
 
         class Stop { public string Name; public double Lat, Lon; public string[] Lines; }
 
@@ -43,9 +44,14 @@ namespace Server
             var a = stops.OrderBy(s => Km(oLat, oLon, s.Lat, s.Lon)).First();
             var b = stops.OrderBy(s => Km(dLat, dLon, s.Lat, s.Lon)).First();
 
-            if (a == b || Km(oLat, oLon, dLat, dLon) <= Km(oLat, oLon, a.Lat, a.Lon) + Km(b.Lat, b.Lon, dLat, dLon))
+            var direct = Km(oLat, oLon, dLat, dLon);
+            if ((a == b || direct <= Km(oLat, oLon, a.Lat, a.Lon) + Km(b.Lat, b.Lon, dLat, dLon)) && direct <= MaxWalkKm)
             {
                 legs.Add(Walk(here, goal, ref time));
+            }
+            else if (Km(oLat, oLon, a.Lat, a.Lon) > MaxWalkKm || Km(b.Lat, b.Lon, dLat, dLon) > MaxWalkKm)
+            {
+                return Program.Json(new JObject { ["Trip"] = new JArray() });
             }
             else
             {

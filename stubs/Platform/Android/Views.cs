@@ -231,6 +231,7 @@ namespace Android.Views
             var sb = new StringBuilder(GetType().Name);
             if (Id != -1) sb.Append(" #").Append(ResourceTable.EntryName(Id));
             if (!Enabled) sb.Append(" [disabled]");
+            if (Selected) sb.Append(" [selected]");
             if (HasClickHandler) sb.Append(" [tap]");
             return sb.ToString();
         }

@@ -1,0 +1,45 @@
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The map tab: markers, layers and the bottom sheet, through the host.</summary>
+    public class MapTests : IClassFixture<AppRun>
+    {
+        readonly AppRun app;
+        public MapTests(AppRun app) { this.app = app; }
+
+        [Fact]
+        public void MarkerOpensTheSheetAndTheSheetOpensTheDetail()
+        {
+            var output = app.Run(app.Downloaded(), "back", "marker 6", "tap sheet");
+            Assert.Contains("AutofitTextView #dragLabelTitle \"Museum Island\"", AppRun.After(output, "marker 6"));
+            var detail = AppRun.After(output, "tap sheet");
+            Assert.Contains("== DetailActivity", detail);
+            Assert.Contains("AutofitTextView \"Museum Island\"", detail);
+        }
+
+        [Fact]
+        public void ToiletAndLiftLayersAddTheirMarkersWithBrokenLiftsMarked()
+        {
+            var output = app.Run(app.Downloaded(), "back", "tap fab2", "tap fab3");
+            Assert.Contains("Pariser Platz 1 @52.517,13.379", AppRun.After(output, "tap fab2"));
+            var lifts = AppRun.After(output, "tap fab3");
+            Assert.Contains("S+U Brandenburger Tor (Street to platform S5)", lifts);
+            Assert.Contains("S+U Alexanderplatz (Out of order until further notice", lifts);
+        }
+
+        [Fact]
+        public void DistanceIsTheGreatCircleDistanceInKilometres()
+        {
+            Assert.Equal(0, cyteTia.Droid.GPSHelper.HaversineDistance(52.52, 13.40, 52.52, 13.40), 6);
+            // Berlin to Paris.
+            Assert.InRange(cyteTia.Droid.GPSHelper.HaversineDistance(52.5200, 13.4050, 48.8566, 2.3522), 877, 878);
+        }
+
+        [Fact]
+        public void TagsAreStrippedAndTextKept()
+        {
+            Assert.Equal("Open daily from 9", cyteTia.Droid.HTMLRemoval.StripTagsRegex("<p>Open <b>daily</b> from 9</p>"));
+        }
+    }
+}
