@@ -8,10 +8,24 @@ namespace Java.Lang
 {
     public partial class Object : IJavaObject, IDisposable
     {
-        static long nextHandle;
-        public Object() { Handle = new IntPtr(System.Threading.Interlocked.Increment(ref nextHandle)); }
-        public Object(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
+        public Object() { Handle = JNIEnv.NewHandle(); JNIEnv.Register(this); }
+        public Object(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; if (handle != IntPtr.Zero) JNIEnv.Bind(handle, this); }
         public IntPtr Handle { get; protected set; }
+        /// <summary>Binds this wrapper to a Java-side object.</summary>
+        protected void SetHandle(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; JNIEnv.Bind(handle, this); }
+        protected virtual IntPtr ThresholdClass => IntPtr.Zero;
+        protected virtual Type ThresholdType => GetType();
+
+        /// <summary>The object a handle names: itself when it is of type T, else its T wrapper.</summary>
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class => GetObject<T>(handle, transfer);
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class
+        {
+            if (handle == IntPtr.Zero) return null;
+            if (JNIEnv.Peer(handle) is T same) return same;
+            if (JNIEnv.Wrapper(handle) is T known) return known;
+            var type = typeof(T).IsInterface ? typeof(T).Assembly.GetType(typeof(T).FullName.Remove(typeof(T).FullName.LastIndexOf('.') + 1) + typeof(T).Name + "Invoker") : typeof(T);
+            return (T)Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { handle, transfer }, null);
+        }
         public virtual void Dispose() { }
         public static implicit operator Object(string s) => new String(s);
         public static explicit operator string(Object o) => o?.ToString();
