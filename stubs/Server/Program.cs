@@ -1,6 +1,7 @@
 // Stand-in for the app's outside services, in one process on this machine: the content API
-// (projects, project infos, images, documents, the broken-lift feed) from the files in data/, and
-// the transit trip API, which computes each trip from the stops in data/stops.json.
+// (projects, project infos, images, documents, the broken-lift feed) from the files in data/, the
+// transit trip API, which computes each trip from the stops in data/stops.json, and the map
+// services the bindings call (Services.cs).
 // Port: first argument or CYTETIA_PORT (default 5080).
 using System;
 using System.Globalization;
@@ -70,6 +71,7 @@ namespace Server
             if (path.EndsWith(".png")) return (200, "image/png", BlankPng(128, 128));
             if (path.EndsWith(".pdf")) return (200, "application/pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n% " + path + "\n%%EOF\n"));
             if (path == "trip") return Trip.Answer(query, Data);
+            if (Services.Answer(path, query, Data) is { } service) return service;
             return NotFound();
         }
 

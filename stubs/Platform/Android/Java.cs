@@ -29,7 +29,7 @@ namespace Java.Lang
         public virtual void Dispose() { }
         public static implicit operator Object(string s) => new String(s);
         public static explicit operator string(Object o) => o?.ToString();
-        public T JavaCast<T>() where T : class => this as T;
+        public T JavaCast<T>() where T : class => Android.Runtime.Extensions.JavaCast<T>(this);
     }
 
     public class String : Object, ICharSequence
