@@ -25,7 +25,7 @@ namespace cyteTia.Droid
             SupportActionBar.Title = Intent.GetStringExtra("Title") ?? "";
 
             var url = Intent.GetStringExtra("URL");
-            if (url.EndsWith(".pdf"))
+            if (url.Contains(".pdf"))
             {
                 FileHelper.OpenFile(PdfViewer + url);
                 return;

@@ -58,7 +58,8 @@ namespace Android.Content
     /// <summary>The services the host offers: each kind registers here (location, download, ...).</summary>
     public static class SystemServices
     {
-        public static readonly Dictionary<string, Func<object>> Factories = new Dictionary<string, Func<object>>();
+        static readonly Android.App.DownloadManager downloads = new Android.App.DownloadManager();
+        public static readonly Dictionary<string, Func<object>> Factories = new Dictionary<string, Func<object>> { [Context.DownloadService] = () => downloads };
         public static object Get(string name) => Factories.TryGetValue(name, out var f) ? f() : null;
     }
 
