@@ -29,6 +29,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DiscoverListsThePlacesAndFiltersThemByCategory()
+        {
+            var output = app.Run(app.Downloaded(), "back", "menu nav_discover", "menu action_filter", "item ListView 0", "choose positive");
+            Assert.Contains("\"Museum Island\"", AppRun.After(output, "menu nav_discover"));
+            var filtered = AppRun.After(output, "choose positive");
+            Assert.Contains("#textCaption \"TV Tower\"", filtered);
+            Assert.DoesNotContain("Museum Island", filtered);
+            Assert.DoesNotContain("Central Station", filtered);
+        }
+
+        [Fact]
         public void DistanceIsTheGreatCircleDistanceInKilometres()
         {
             Assert.Equal(0, cyteTia.Droid.GPSHelper.HaversineDistance(52.52, 13.40, 52.52, 13.40), 6);
