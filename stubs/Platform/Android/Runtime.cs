@@ -118,15 +118,15 @@ namespace Android.Runtime
             return path;
         }
 
-        static Dictionary<string, string> values;
+        static readonly Dictionary<string, Dictionary<string, string>> values = new Dictionary<string, Dictionary<string, string>>();
 
-        /// <summary>A value from Resources/values*/ (strings, colors, ...) by type and name.</summary>
-        public static string Value(string type, string name)
+        static Dictionary<string, string> Values(string folder)
         {
-            if (values == null)
+            lock (values)
             {
+                if (values.TryGetValue(folder, out var known)) return known;
                 var v = new Dictionary<string, string>();
-                var dir = System.IO.Path.Combine(ResourceDirectory, "values");
+                var dir = System.IO.Path.Combine(ResourceDirectory, folder);
                 if (System.IO.Directory.Exists(dir))
                     foreach (var file in System.IO.Directory.GetFiles(dir, "*.xml"))
                         foreach (var e in System.Xml.Linq.XDocument.Load(file).Root.Elements())
@@ -136,9 +136,15 @@ namespace Android.Runtime
                             var t = e.Name.LocalName == "item" ? (string)e.Attribute("type") : e.Name.LocalName;
                             v[t + "/" + n] = e.Value;
                         }
-                values = v;
+                return values[folder] = v;
             }
-            values.TryGetValue(type + "/" + name, out var value);
+        }
+
+        /// <summary>A value from Resources/values-LANG/ for the current language, else from values/.</summary>
+        public static string Value(string type, string name)
+        {
+            var language = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            if (!Values("values-" + language).TryGetValue(type + "/" + name, out var value)) Values("values").TryGetValue(type + "/" + name, out value);
             if (value != null && value.StartsWith("@") && value.Contains("/"))
             {
                 var s = value.TrimStart('@').Split('/');
