@@ -107,15 +107,16 @@ namespace Android.App
         public View ContentView => contentView;
 
         /// <summary>As on Android, the application's lifecycle callbacks run from the base calls.</summary>
-        protected virtual void OnCreate(Bundle savedInstanceState) => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityCreated(this, savedInstanceState));
+        void Notify(Action<Application.IActivityLifecycleCallbacks> call) => (Application.Context as Application)?.callbacks.ToList().ForEach(call);
+        protected virtual void OnCreate(Bundle savedInstanceState) => Notify(c => c.OnActivityCreated(this, savedInstanceState));
         public virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
         protected virtual void OnPostCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityStarted(this));
+        protected virtual void OnStart() => Notify(c => c.OnActivityStarted(this));
         protected virtual void OnRestart() { }
-        protected virtual void OnResume() => (Application.Context as Application)?.callbacks.ToList().ForEach(c => c.OnActivityResumed(this));
-        protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
-        protected virtual void OnDestroy() { }
+        protected virtual void OnResume() => Notify(c => c.OnActivityResumed(this));
+        protected virtual void OnPause() => Notify(c => c.OnActivityPaused(this));
+        protected virtual void OnStop() => Notify(c => c.OnActivityStopped(this));
+        protected virtual void OnDestroy() => Notify(c => c.OnActivityDestroyed(this));
         protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
@@ -129,7 +130,6 @@ namespace Android.App
 
         internal void Dispatch(string step, Bundle state = null)
         {
-            var app = Application.Context as Application;
             switch (step)
             {
                 case "create":
@@ -140,9 +140,9 @@ namespace Android.App
                 case "start": OnStart(); break;
                 case "restart": OnRestart(); break;
                 case "resume": OnResume(); break;
-                case "pause": OnPause(); app?.callbacks.ToList().ForEach(c => c.OnActivityPaused(this)); break;
-                case "stop": OnStop(); app?.callbacks.ToList().ForEach(c => c.OnActivityStopped(this)); break;
-                case "destroy": OnDestroy(); IsDestroyed = true; app?.callbacks.ToList().ForEach(c => c.OnActivityDestroyed(this)); break;
+                case "pause": OnPause(); break;
+                case "stop": OnStop(); break;
+                case "destroy": OnDestroy(); IsDestroyed = true; break;
             }
         }
         internal void DeliverNewIntent(Intent intent) { Intent = intent; OnNewIntent(intent); }
