@@ -8,7 +8,7 @@ namespace Java.Lang
 {
     public partial class Object : IJavaObject, IDisposable
     {
-        public Object() { Handle = JNIEnv.NewHandle(); JNIEnv.Register(this); }
+        public Object() { Handle = JNIEnv.NewHandle(); }
         public Object(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; if (handle != IntPtr.Zero) JNIEnv.Bind(handle, this); }
         public IntPtr Handle { get; protected set; }
         /// <summary>Binds this wrapper to a Java-side object.</summary>

@@ -23,7 +23,7 @@ namespace Android.Runtime
     {
         public IntPtr l; public bool z; public int i; public long j; public double d;
         public JValue(IntPtr handle) : this() { l = handle; }
-        public JValue(IJavaObject value) : this() { l = value?.Handle ?? IntPtr.Zero; }
+        public JValue(IJavaObject value) : this() { l = JNIEnv.Ref(value); }
         public JValue(bool value) : this() { z = value; }
         public JValue(int value) : this() { i = value; }
         public JValue(long value) : this() { j = value; }
@@ -42,17 +42,23 @@ namespace Android.Runtime
         /// <summary>The object a handle names (null for IntPtr.Zero).</summary>
         public static object Peer(IntPtr handle) { lock (objects) return handle == IntPtr.Zero ? null : objects.TryGetValue(handle, out var o) ? o : throw new ArgumentException("invalid JNI handle " + handle); }
 
-        /// <summary>A handle for a Java-side object (its own when it is a Java.Lang.Object).</summary>
+        /// <summary>
+        /// A handle for an object handed to the Java side. A Java.Lang.Object keeps its own handle and
+        /// enters the table only now, so objects never handed over (the app's views) are not kept.
+        /// </summary>
         public static IntPtr Ref(object value)
         {
             if (value == null) return IntPtr.Zero;
-            if (value is Java.Lang.Object o) return o.Handle;
+            if (value is IJavaObject o)
+            {
+                lock (objects) objects.TryAdd(o.Handle, o);
+                return o.Handle;
+            }
             var h = NewHandle();
             lock (objects) objects[h] = value;
             return h;
         }
 
-        internal static void Register(Java.Lang.Object o) { lock (objects) objects[o.Handle] = o; }
         internal static void Bind(IntPtr handle, Java.Lang.Object wrapper) { lock (wrappers) wrappers[handle] = new WeakReference<Java.Lang.Object>(wrapper); }
         internal static Java.Lang.Object Wrapper(IntPtr handle) { lock (wrappers) return wrappers.TryGetValue(handle, out var w) && w.TryGetTarget(out var o) ? o : null; }
 
@@ -166,7 +172,7 @@ namespace Android.Runtime
         public static IntPtr NewString(string value) => value == null ? IntPtr.Zero : Ref(value);
         public static string GetString(IntPtr handle, JniHandleOwnership transfer) => Peer(handle)?.ToString();
         public static void DeleteLocalRef(IntPtr handle) { }
-        public static IntPtr ToLocalJniHandle(IJavaObject value) => value?.Handle ?? IntPtr.Zero;
+        public static IntPtr ToLocalJniHandle(IJavaObject value) => Ref(value);
         public static IntPtr NewArray(double[] values) => values == null ? IntPtr.Zero : Ref(values.ToArray());
         public static Array GetArray(IntPtr handle, JniHandleOwnership transfer, Type elementType) => (Array)Peer(handle);
         public static void CopyArray(double[] source, IntPtr destination) => Array.Copy(source, (double[])Peer(destination), source.Length);
@@ -184,7 +190,7 @@ namespace Android.Runtime
         public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) =>
             (JNIEnv.Peer(handle) as System.Collections.IEnumerable)?.Cast<object>().Select(o => Java.Lang.Object.GetObject<T>(JNIEnv.Ref(o), JniHandleOwnership.DoNotTransfer)).ToList();
         public static IntPtr ToLocalJniHandle(IList<T> items) =>
-            items == null ? IntPtr.Zero : JNIEnv.Ref(items.Select(i => JNIEnv.Peer(i.Handle)).ToList());
+            items == null ? IntPtr.Zero : JNIEnv.Ref(items.Select(i => JNIEnv.Peer(JNIEnv.Ref(i))).ToList());
     }
 
     /// <summary>Java class name to managed type, from the tables the bindings register.</summary>

@@ -40,7 +40,7 @@ namespace Android.Runtime
 
     public static class Extensions
     {
-        public static T JavaCast<T>(this IJavaObject instance) where T : class => instance as T ?? (instance == null ? null : Java.Lang.Object.GetObject<T>(instance.Handle, JniHandleOwnership.DoNotTransfer));
+        public static T JavaCast<T>(this IJavaObject instance) where T : class => instance as T ?? (instance == null ? null : Java.Lang.Object.GetObject<T>(JNIEnv.Ref(instance), JniHandleOwnership.DoNotTransfer));
     }
 
     /// <summary>The app's resources: ids from its generated Resource class, files from Resources/.</summary>
