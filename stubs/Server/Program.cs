@@ -18,6 +18,10 @@ namespace Server
     public static class Program
     {
         static readonly string Data = Path.Combine(AppContext.BaseDirectory, "data");
+        static readonly System.Collections.Concurrent.ConcurrentDictionary<string, JObject> json = new System.Collections.Concurrent.ConcurrentDictionary<string, JObject>();
+
+        /// <summary>A JSON file of data/, read once.</summary>
+        internal static JObject DataFile(string name) => json.GetOrAdd(name, n => JObject.Parse(System.IO.File.ReadAllText(Path.Combine(Data, n))));
 
         public static void Main(string[] args)
         {
@@ -61,17 +65,17 @@ namespace Server
                 return File(Path.Combine(Data, m.Groups[2].Value + "." + m.Groups[1].Value + ".json"), "application/json");
             if ((m = Regex.Match(path, @"^api/v2/(\w+)/mobile_apps/(\w+)\.json$")).Success)
             {
-                var file = Path.Combine(Data, m.Groups[2].Value + "." + m.Groups[1].Value + ".json");
-                if (!System.IO.File.Exists(file)) return NotFound();
-                var project = JObject.Parse(System.IO.File.ReadAllText(file));
+                var name = m.Groups[2].Value + "." + m.Groups[1].Value + ".json";
+                if (!System.IO.File.Exists(Path.Combine(Data, name))) return NotFound();
+                var project = DataFile(name);
                 var info = new JObject { [":projects"] = new JArray(new JObject { [":id"] = "1", [":name"] = project["name"], [":slug"] = project["name"], [":content_updated_at"] = project["updated_at"] }) };
                 return Json(info);
             }
             if (path == "lifts.rss") return File(Path.Combine(Data, "lifts.rss"), "application/rss+xml");
             if (path.EndsWith(".png")) return (200, "image/png", BlankPng(128, 128));
             if (path.EndsWith(".pdf")) return (200, "application/pdf", Encoding.ASCII.GetBytes("%PDF-1.4\n% " + path + "\n%%EOF\n"));
-            if (path == "trip") return Trip.Answer(query, Data);
-            if (Services.Answer(path, query, Data) is { } service) return service;
+            if (path == "trip") return Trip.Answer(query);
+            if (Services.Answer(path, query) is { } service) return service;
             return NotFound();
         }
 

@@ -16,10 +16,10 @@ namespace Server
     {
         record Place(string Name, double Lat, double Lon);
 
-        static List<Place> Places(string data)
+        static List<Place> Places()
         {
-            var project = JObject.Parse(File.ReadAllText(Path.Combine(data, "cytetia.en.json")));
-            var stops = JObject.Parse(File.ReadAllText(Path.Combine(data, "stops.json")));
+            var project = Program.DataFile("cytetia.en.json");
+            var stops = Program.DataFile("stops.json");
             return project["pois"].Select(p => new Place((string)p["name"], (double)p["latitude"], (double)p["longitude"]))
                 .Concat(stops["stops"].Select(s => new Place((string)s["name"], (double)s["lat"], (double)s["lon"]))).ToList();
         }
@@ -27,7 +27,7 @@ namespace Server
         /// <summary>Metres per second of a profile ("driving", "mapbox.walking", ...).</summary>
         static double Speed(string profile) => profile.Contains("walking") ? 1.4 : profile.Contains("cycling") ? 4.2 : 13.9;
 
-        public static (int, string, byte[])? Answer(string path, Dictionary<string, string> q, string data)
+        public static (int, string, byte[])? Answer(string path, Dictionary<string, string> q)
         {
             Match m;
             bool routes = (m = Regex.Match(path, @"^directions/v5/[^/]+/([^/]+)/([^/]+)$")).Success || (m = Regex.Match(path, @"^directions/v4/([^/]+)/([^/]+)\.json$")).Success;
@@ -36,7 +36,7 @@ namespace Server
             if (!routes && !geocoding && !matching) return null;
             if (!q.TryGetValue("access_token", out var token) || token == "")
                 return Program.Json(new JObject { ["message"] = "Not Authorized - No Token" }, 401);
-            var places = Places(data);
+            var places = Places();
 
             if (geocoding)
             {

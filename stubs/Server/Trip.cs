@@ -17,7 +17,7 @@ namespace Server
 
         class Stop { public string Name; public double Lat, Lon; public string[] Lines; }
 
-        public static (int, string, byte[]) Answer(Dictionary<string, string> q, string data)
+        public static (int, string, byte[]) Answer(Dictionary<string, string> q)
         {
             var inv = CultureInfo.InvariantCulture;
             double P(string key) => double.Parse(q[key], NumberStyles.Float, inv);
@@ -32,7 +32,7 @@ namespace Server
             {
                 return Program.Json(new JObject { ["errorCode"] = "SVC_PARAM", ["errorText"] = "Invalid or missing parameter" }, 400);
             }
-            var net = JObject.Parse(File.ReadAllText(Path.Combine(data, "stops.json")));
+            var net = Program.DataFile("stops.json");
             var stops = net["stops"].Select(s => new Stop { Name = (string)s["name"], Lat = (double)s["lat"], Lon = (double)s["lon"], Lines = s["lines"].Select(l => (string)l).ToArray() }).ToList();
             var lines = (JObject)net["lines"];
             bool de = q.TryGetValue("lang", out var lang) && lang == "de";
