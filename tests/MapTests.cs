@@ -19,6 +19,15 @@ namespace Tests
         }
 
         [Fact]
+        public void ShowOnMapFromAPlaceEndsOnTheMapTabWithItsSheet()
+        {
+            var output = AppRun.After(app.Run(app.Downloaded(), "back", "menu nav_discover", "item recyclerView 3", "tap Show on map"), "tap Show on map");
+            Assert.Contains("TabLayout #sliding_tabs selected 0", output);
+            Assert.Contains("camera 52.5212,13.3967 zoom 17", output);
+            Assert.Contains("AutofitTextView #dragLabelTitle \"Museum Island\"", output);
+        }
+
+        [Fact]
         public void ToiletAndLiftLayersAddTheirMarkersWithBrokenLiftsMarked()
         {
             var output = app.Run(app.Downloaded(), "back", "tap fab2", "tap fab3");

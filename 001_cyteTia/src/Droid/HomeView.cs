@@ -374,7 +374,6 @@ namespace cyteTia.Droid
                     viewPager.SetCurrentItem(1, false);
                     break;
                 case Resource.Id.nav_discover:
-                case Resource.Id.navigation_discover:
                     viewPager.SetCurrentItem(2, false);
                     break;
                 case Resource.Id.nav_settings:

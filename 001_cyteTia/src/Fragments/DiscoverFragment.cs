@@ -77,7 +77,7 @@ namespace cyteTia.Fragments
             if (Settings.OpenMap)
             {
                 Settings.OpenMap = false;
-                ((HomeView)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity).UpdateFragment(Resource.Id.navigation_discover);
+                ((HomeView)Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity).UpdateFragment(Resource.Id.tabMap);
             }
 
 
