@@ -35,12 +35,16 @@ namespace Tests
         /// <summary>Where the device is (DEVICE_POSITION); at the central station by default.</summary>
         public string Position = "52.5251,13.3694";
 
+        /// <summary>CONNECTIVITY of the device: "none" is offline.</summary>
+        public string Connectivity = "";
+
         public string RunAgainst(int serverPort, string dataDir, params string[] commands)
         {
             var info = new ProcessStartInfo("dotnet", Path.Combine(Bin, "cyteTia.Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
             info.Environment["CYTETIA_DATA"] = dataDir;
             info.Environment["CYTETIA_SERVER"] = "http://localhost:" + serverPort + "/";
             info.Environment["DEVICE_POSITION"] = Position;
+            info.Environment["CONNECTIVITY"] = Connectivity;
             info.Environment["LANG"] = "en_US.UTF-8";
             using var host = Process.Start(info);
             host.StandardInput.WriteLine(string.Join("\n", commands) + "\nquit");

@@ -30,11 +30,12 @@ namespace Tests
         [Fact]
         public void ToiletAndLiftLayersAddTheirMarkersWithBrokenLiftsMarked()
         {
-            var output = app.Run(app.Downloaded(), "back", "tap fab2", "tap fab3");
+            var output = app.Run(app.Downloaded(), "back", "tap fab2", "tap fab3", "marker 14");
             Assert.Contains("Pariser Platz 1 @52.517,13.379", AppRun.After(output, "tap fab2"));
             var lifts = AppRun.After(output, "tap fab3");
             Assert.Contains("S+U Brandenburger Tor (Street to platform S5)", lifts);
             Assert.Contains("S+U Alexanderplatz (Out of order until further notice", lifts);
+            Assert.Contains("info window \"S+U Alexanderplatz\" \"Out of order until further notice", AppRun.After(output, "marker 14"));
         }
 
         [Fact]

@@ -81,6 +81,22 @@ namespace Tests
         }
 
         [Fact]
+        public void WebsiteRowNeedsAConnection()
+        {
+            app.Connectivity = "none";
+            var output = app.Run(app.Downloaded(), "back", "menu nav_discover", "item recyclerView 3", "tap https://example.org/museums");
+            app.Connectivity = "";
+            Assert.Contains("[dialog] No connection", AppRun.After(output, "tap https://example.org/museums"));
+        }
+
+        [Fact]
+        public void DocumentIsDownloadedAndThenOpened()
+        {
+            var output = app.Run(app.Downloaded(), "back", "menu nav_discover", "item recyclerView 5", "tap Directions", "tap PDF", "back", "tap PDF");
+            Assert.Contains("[system] Intent { android.intent.action.VIEW file:///storage/emulated/0/Download/plan5.pdf application/pdf }", AppRun.After(output, "tap PDF"));
+        }
+
+        [Fact]
         public void AccessibilityListsForWhomThePlaceIsAccessible()
         {
             var output = AppRun.After(app.Run(app.Downloaded(), "back", "menu nav_discover", "item recyclerView 0", "tap Accessibility information"), "tap Accessibility information");

@@ -23,7 +23,10 @@ namespace Host
         /// <summary>Starts the app and works through the commands until quit or end of input.</summary>
         public static int Run(TextReader input, TextWriter output)
         {
-            Context.DataDirectory = System.Environment.GetEnvironmentVariable("CYTETIA_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), "appdata");
+            Context.DataDirectory = Path.GetFullPath(System.Environment.GetEnvironmentVariable("CYTETIA_DATA") ?? "appdata");
+            // The data folder is the device's root and the app's working directory; external storage
+            // lies at storage/emulated/0 in it.
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Context.DataDirectory).FullName);
             Android.Runtime.ResourceTable.Use(typeof(cyteTia.Resource));
             var appAssembly = typeof(cyteTia.Resource).Assembly;
             var appType = appAssembly.GetTypes().First(t => t.GetCustomAttribute<ApplicationAttribute>() != null);
@@ -76,7 +79,10 @@ namespace Host
                     var dialog = ActivityStack.Dialogs.LastOrDefault();
                     var target = string.Join(" ", part.Skip(1));
                     if (dialog != null && dialog.Choose(target)) return;
-                    Find(target).PerformClick();
+                    var tapped = Find(target);
+                    // As on a device, a tap on a view that takes no clicks goes to its nearest clickable ancestor.
+                    while (!tapped.Clickable && !tapped.HasClickHandler && tapped.Parent is View parent) tapped = parent;
+                    tapped.PerformClick();
                     break;
                 case "choose":
                     if (!ActivityStack.Dialogs.Last().Choose(Arg(1))) throw new ArgumentException("no choice " + part[1]);

@@ -49,7 +49,7 @@ namespace Android.OS
         public const string DirectoryPictures = "Pictures";
         public const string MediaMounted = "mounted";
         public static string ExternalStorageState => MediaMounted;
-        public static Java.IO.File ExternalStorageDirectory { get { var f = new Java.IO.File(System.IO.Path.Combine(Android.Content.Context.DataDirectory, "sdcard")); f.Mkdirs(); return f; } }
+        public static Java.IO.File ExternalStorageDirectory { get { var f = new Java.IO.File(System.IO.Path.Combine(Android.Content.Context.DataDirectory, "storage", "emulated", "0")); f.Mkdirs(); return f; } }
         public static Java.IO.File DataDirectory => new Java.IO.File(Android.Content.Context.DataDirectory);
         public static Java.IO.File GetExternalStoragePublicDirectory(string type) { var f = new Java.IO.File(ExternalStorageDirectory, type); f.Mkdirs(); return f; }
     }

@@ -72,8 +72,8 @@ namespace Android.Widget
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
-        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public Button(Context context) : base(context) { Clickable = true; }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
         public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
         protected Button(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
@@ -141,8 +141,8 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { }
-        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ImageButton(Context context) : base(context) { Clickable = true; }
+        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
         protected ImageButton(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 

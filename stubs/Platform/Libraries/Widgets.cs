@@ -27,8 +27,8 @@ namespace Clans.Fab
     /// <summary>A menu button whose tap opens or closes the buttons inside it.</summary>
     public class FloatingActionMenu : ViewGroup
     {
-        public FloatingActionMenu(Context context) : base(context) { }
-        public FloatingActionMenu(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public FloatingActionMenu(Context context) : base(context) { Clickable = true; }
+        public FloatingActionMenu(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
         View.IOnClickListener menuListener;
         public bool IsOpened { get; private set; }
         public bool ClosedOnTouchOutside { get; private set; }

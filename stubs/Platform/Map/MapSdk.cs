@@ -182,7 +182,8 @@ namespace Mapbox.Maps
         {
             var c = map.CameraPosition;
             var lines = new List<string> { base.Describe() + " camera " + c.Target + " zoom " + c.Zoom.ToString("0.#", CultureInfo.InvariantCulture) + ", " + map.Markers.Count + " markers, " + map.Polylines.Count + " polylines" };
-            lines.AddRange(map.Markers.Select((m, i) => "  marker " + i + ": " + m.Title + (string.IsNullOrEmpty(m.Snippet) ? "" : " (" + m.Snippet + ")") + " @" + m.Position + (m.Icon != null ? " icon " + m.Icon.Id : "")));
+            lines.AddRange(map.Markers.Select((m, i) => "  marker " + i + ": " + m.Title + (string.IsNullOrEmpty(m.Snippet) ? "" : " (" + m.Snippet + ")") + " @" + m.Position + (m.Icon != null ? " icon " + m.Icon.Id : "")
+                + (m.InfoWindowShown ? "\n    info window \"" + m.Title + "\"" + (string.IsNullOrEmpty(m.Snippet) ? "" : " \"" + m.Snippet + "\"") : "")));
             lines.AddRange(map.Polylines.Select((p, i) => "  polyline " + i + ": " + string.Join(" ", p.Points) + " colour #" + p.Color.ToArgb().ToString("X8") + " width " + p.Width));
             return string.Join("\n", lines);
         }
@@ -232,12 +233,12 @@ namespace Mapbox.Maps
             Changed();
         }
 
-        /// <summary>What a tap on the marker does: the marker listener, else the marker's info window.</summary>
+        /// <summary>What a tap on the marker does: the marker listener, else the marker's info window, the only one open.</summary>
         public void ClickMarker(Marker marker)
         {
             var args = new MarkerClickEventArgs(marker);
             MarkerClick?.Invoke(this, args);
-            if (!args.Handled) marker.ShowInfoWindow();
+            if (!args.Handled) { markers.ForEach(m => m.HideInfoWindow()); marker.ShowInfoWindow(); }
             Changed();
         }
         public void ClickInfoWindow(Marker marker) { InfoWindowClick?.Invoke(this, new InfoWindowClickEventArgs(marker)); Changed(); }
