@@ -74,7 +74,7 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context) { Clickable = true; }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { Clickable = true; }
-        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
+        public Button(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs) { }
         protected Button(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
