@@ -68,6 +68,7 @@ namespace Android.Util
         public int Size() => map.Count;
         public int KeyAt(int index) => map.Keys.ElementAt(index);
         public bool ValueAt(int index) => map.Values.ElementAt(index);
+        public int IndexOfValue(bool value) => map.Values.ToList().IndexOf(value);
     }
 }
 
