@@ -41,12 +41,31 @@ namespace Tests
         [Fact]
         public void DiscoverListsThePlacesAndFiltersThemByCategory()
         {
-            var output = app.Run(app.Downloaded(), "back", "menu nav_discover", "menu action_filter", "item ListView 0", "choose positive");
+            var output = app.Run(app.Downloaded(), "back", "menu nav_discover", "menu action_filter", "item ListView 0", "choose positive",
+                "menu action_filter", "choose positive", "menu action_filter", "item ListView 0", "choose positive");
             Assert.Contains("\"Museum Island\"", AppRun.After(output, "menu nav_discover"));
-            var filtered = AppRun.After(output, "choose positive");
-            Assert.Contains("#textCaption \"TV Tower\"", filtered);
-            Assert.DoesNotContain("Museum Island", filtered);
-            Assert.DoesNotContain("Central Station", filtered);
+            var steps = output.Split("> choose positive");
+            foreach (var filtered in new[] { steps[1], steps[2] })
+            {
+                // The second OK, in the dialog opened again, keeps the filter.
+                Assert.Contains("#textCaption \"TV Tower\"", filtered);
+                Assert.DoesNotContain("Museum Island", filtered);
+                Assert.DoesNotContain("Central Station", filtered);
+            }
+            // With its only row unchecked again, the filter shows every place.
+            Assert.Contains("#textCaption \"Museum Island\"", steps[3]);
+        }
+
+        [Fact]
+        public void OfflineWithoutACategoryImageThePlacesKeepTheDefaultMarker()
+        {
+            var dir = app.Downloaded();
+            System.IO.File.Delete(System.IO.Path.Combine(dir, "app_imgDir", "cat1.png"));
+            app.Connectivity = "none";
+            var output = app.Run(dir, "back", "menu nav_discover", "item recyclerView 0", "tap Directions");
+            app.Connectivity = "";
+            Assert.Contains("marker 4: Brandenburg Gate @52.5163,13.3777\n", AppRun.After(output, "back"));
+            Assert.Contains("marker 0: Brandenburg Gate @52.5163,13.3777\n", AppRun.After(output, "tap Directions"));
         }
 
         [Fact]

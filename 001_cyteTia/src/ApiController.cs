@@ -28,8 +28,8 @@ namespace cyteTia
 		}
 
 		/// <summary>
-		/// Both language stores are wiped before any download, so a failed request leaves that
-		/// language empty rather than holding the old project.
+		/// Each language store is wiped only in the write that stores its new project, so a failed
+		/// request keeps the project stored before.
 		/// </summary>
 		public async Task<Project> GetProject(string name)
 		{
@@ -37,30 +37,6 @@ namespace cyteTia
 
             var realmDE = Manager.GetRealm("de");
             var realmEN = Manager.GetRealm("en");
-
-            // Each wipe has its own try so a failure clearing German still lets English be
-            // cleared.
-            try
-            {
-                realmDE.Write(() =>
-                {
-                    realmDE.RemoveAll();
-                });
-            }
-            catch (Exception) { 
-
-            }
-
-            try
-            {
-                realmEN.Write(() =>
-                {
-                    realmEN.RemoveAll();
-                });
-            }
-            catch (Exception) { 
-
-            }
 
             // English is fetched before German, and each download assigns the result, so the
             // returned project is the German one whenever that request completes.
@@ -73,6 +49,7 @@ namespace cyteTia
 
                 realmEN.Write(() =>
                 {
+                    realmEN.RemoveAll();
                     Project restaurant = new Project();
                     restaurant = response.Data;
                     // The stored name gets a language suffix, e.g. "berlin" becomes "berlin_en",
@@ -97,6 +74,7 @@ namespace cyteTia
 
                 realmDE.Write(() =>
                 {
+                    realmDE.RemoveAll();
                     Project restaurant = new Project();
                     restaurant = response.Data;
                     restaurant.Name = name + "_de";

@@ -60,7 +60,7 @@ namespace cyteTia.Droid
 
             // The file name is the derived image name plus the caller's extension. It must match
             // the name under which the file was stored in "imgDir".
-            Java.IO.File f = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.WorldReadable), imageFilename + extension);
+            Java.IO.File f = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.Private), imageFilename + extension);
             // With the defaults, Resize(0, 80) sets the height to 80 px. Picasso then derives the
             // width from the aspect ratio. At least one of the two dimensions must be positive.
             Picasso.With(CrossCurrentActivity.Current.Activity).Load(f).Resize(width ?? 0, height ?? 80).Placeholder(Resource.Drawable.placeholder_loading).Into(imgView);
@@ -296,7 +296,7 @@ namespace cyteTia.Droid
                     ContextWrapper cw;
                     cw = new ContextWrapper(CrossCurrentActivity.Current.Activity);
                     string filename = FileHelper.GetIconFilename(item.Icon128);
-                    Java.IO.File f = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.WorldReadable), filename);
+                    Java.IO.File f = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.Private), filename);
                     // HeightTransformation(100) gives every icon the same height, so the
                     // horizontal row lines up.
                     Picasso.With(CrossCurrentActivity.Current.Activity).Load(f).Transform(new HeightTransformation(100)).Into(imgIcon);

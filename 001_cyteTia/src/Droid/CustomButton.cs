@@ -134,7 +134,7 @@ namespace cyteTia.Droid
             }
 
             //// Power ON OFF
-            canvas.SaveLayerAlpha(null, 0, SaveFlags.All);
+            canvas.SaveLayerAlpha(null, 255, SaveFlags.All);
 
             // Every edge of the box is floored and then shifted by a fraction. For a 100 by 100
             // frame the box is left 0 + floor(1.944) + 0.5 = 1.5, right floor(98.5 + 0.2) + 0.3 =
@@ -436,7 +436,7 @@ namespace cyteTia.Droid
 
             //// Red Button
             //// Red On
-            canvas.SaveLayerAlpha(null, 0, SaveFlags.All);
+            canvas.SaveLayerAlpha(null, 255, SaveFlags.All);
 
             RectF red_On_Rect = new RectF(power_On_Rect.Left + (float)Math.Floor(power_On_Rect.Width() * 0.12516f + 0.04f) + 0.46f,
                 power_On_Rect.Top + (float)Math.Floor((power_On_Rect.Height() * 0.29211f + 0.14f)) + 0.36f,

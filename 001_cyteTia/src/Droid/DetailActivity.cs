@@ -495,9 +495,8 @@ namespace cyteTia.Droid
             }
             if (!String.IsNullOrEmpty(about))
             {
-                // The about text was already stripped of tags and decoded when it was collected.
-                // Running it through again would also decode entities that were escaped twice.
-                about = HttpUtility.HtmlDecode(HTMLRemoval.StripTagsRegex(about));
+                // The about text was already stripped of tags and decoded when it was collected,
+                // so it is shown as it is.
                 textLayout.AddView(ContentHelper.GetTextMulti(this, about));
                 // This removes the first string equal to the shown text. A later duplicate of it
                 // stays in the list.
@@ -620,9 +619,6 @@ namespace cyteTia.Droid
                     directionsButton.Click += RouteButton_Click;
                     addressLayout.AddView(directionsButton);
                     addressLayout.AddView(ContentHelper.GetSpacer(this));
-                }
-                else {
-                    addressLayout.AddView(textViewStreet);
                 }
             }
 

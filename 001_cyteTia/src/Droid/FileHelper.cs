@@ -104,7 +104,7 @@ namespace cyteTia.Droid {
                 intent.PutExtra(Intent.ExtraSubject, fileName);
                 intent.PutExtra(Intent.ExtraText, fileName);
                 intent.AddFlags(ActivityFlags.GrantReadUriPermission);
-                intent.SetFlags(ActivityFlags.NewDocument | ActivityFlags.NewTask | ActivityFlags.ClearWhenTaskReset);
+                intent.AddFlags(ActivityFlags.NewDocument | ActivityFlags.NewTask | ActivityFlags.ClearWhenTaskReset);
                 intent.PutExtra(Intent.ExtraEmail, new[] { "" });
 
                 try {
@@ -143,7 +143,7 @@ namespace cyteTia.Droid {
             ContextWrapper cw = new ContextWrapper(CrossCurrentActivity.Current.Activity);
             // Directory and ".png" naming must stay the same as in Load, which reads these files
             // back.
-            File directory = cw.GetDir("imgDir", FileCreationMode.WorldReadable);
+            File directory = cw.GetDir("imgDir", FileCreationMode.Private);
             File myPath = new File(directory, filename + ".png");
 
             ThreadPool.QueueUserWorkItem(o => SaveImage(bitmap, myPath));
@@ -176,7 +176,7 @@ namespace cyteTia.Droid {
         public static Bitmap Load(string filename) {
             Bitmap bitmap;
             ContextWrapper cw = new ContextWrapper(CrossCurrentActivity.Current.Activity);
-            File directory = cw.GetDir("imgDir", FileCreationMode.WorldReadable);
+            File directory = cw.GetDir("imgDir", FileCreationMode.Private);
             File myPath = new File(directory, filename + ".png");
 
             if (System.IO.File.Exists(myPath.AbsolutePath)) {
@@ -219,7 +219,7 @@ namespace cyteTia.Droid {
             string filename = GetDocFilename(url);
 
             ContextWrapper cw = new ContextWrapper(CrossCurrentActivity.Current.Activity);
-            File directory = cw.GetDir("pdfDir", FileCreationMode.WorldReadable);
+            File directory = cw.GetDir("pdfDir", FileCreationMode.Private);
             File myPath = new File(directory, filename + ".pdf");
 
             // A document that is already stored is not downloaded again.
@@ -326,6 +326,11 @@ namespace cyteTia.Droid {
                             Bitmap tempPic = await GetImageBitmapFromUrl(GlobalSettings.BrateVelUrl + category.Image.Url);
                             temp = tempPic;
                             Save(filename, temp);
+                        }
+                        // Without a stored or downloaded image the category gets no icon, and its
+                        // markers keep the default one.
+                        if (temp == null) {
+                            continue;
                         }
 
                         DisplayMetrics displaymetrics = new DisplayMetrics();

@@ -33,7 +33,7 @@ namespace cyteTia.Droid {
         }
 
         public string Key {
-            get { return "square()"; }
+            get { return "height(" + height + ")"; }
         }
     }
 }

@@ -143,6 +143,15 @@ namespace cyteTia.Droid
             base.OnLowMemory();
             GC.Collect();
         }
+
+        /// <summary>
+        /// The location updates requested in OnCreate end with the activity.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            locationManager.RemoveUpdates(this);
+            base.OnDestroy();
+        }
         #endregion
 
         #region Initilization Methods
@@ -268,7 +277,7 @@ namespace cyteTia.Droid
         {
             var data = "";
 
-            var streamReader = new StreamReader(Assets.Open("Toilets.json"));
+            using var streamReader = new StreamReader(Assets.Open("Toilets.json"));
             data = streamReader.ReadToEnd();
 
 
@@ -287,7 +296,7 @@ namespace cyteTia.Droid
                 {
                     var data = "";
 
-                    var streamReader = new StreamReader(Assets.Open("Lift.json"));
+                    using var streamReader = new StreamReader(Assets.Open("Lift.json"));
                     data = streamReader.ReadToEnd();
 
                     // Local lift data is set first; the broken-lift feed below completes later and

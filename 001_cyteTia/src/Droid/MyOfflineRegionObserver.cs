@@ -39,7 +39,7 @@ namespace cyteTia.Droid {
 
         public void OnStatusChanged(OfflineRegionStatus status) {
             // Percent of resources done, e.g. 150 of 600 gives 25.
-            double percentage = status.RequiredResourceCount >= 0
+            double percentage = status.RequiredResourceCount > 0
             ? (100.0 * status.CompletedResourceCount / status.RequiredResourceCount) : 0;
 
             Console.WriteLine(percentage);

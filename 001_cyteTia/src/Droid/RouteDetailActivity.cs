@@ -189,7 +189,7 @@ namespace cyteTia.Droid
                     ContextWrapper cw = new ContextWrapper(CrossCurrentActivity.Current.Activity);
                     String imageFileName = FileHelper.GetImageFilename(route.Image.Url);
 
-                    File imagePath = new File(cw.GetDir("imgDir", FileCreationMode.WorldReadable), imageFileName + ".png");
+                    File imagePath = new File(cw.GetDir("imgDir", FileCreationMode.Private), imageFileName + ".png");
 
                     // SET SIZE PROPERTIES TO INCREMENT HEIGHT PROPORTIONAL AS PER NEW WIDTH
                     DisplayMetrics displayMetrics = new DisplayMetrics();
@@ -310,6 +310,7 @@ namespace cyteTia.Droid
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            Settings.PoiAdapter = null;
             this.layout.Dispose();
             base.Dispose();
             GC.Collect(0);
@@ -377,7 +378,7 @@ namespace cyteTia.Droid
                 // Loads the image from the local imgDir file named after the URL, not from the
                 // network. The file name must follow the same FileHelper naming used when the
                 // image was saved.
-                File imagePath = new File(cw.GetDir("imgDir", FileCreationMode.WorldReadable), imageFileName + ".png");
+                File imagePath = new File(cw.GetDir("imgDir", FileCreationMode.Private), imageFileName + ".png");
 
                 Picasso.With(CrossCurrentActivity.Current.Activity).Load(imagePath).Into(vh.Image);
             }
@@ -420,7 +421,7 @@ namespace cyteTia.Droid
                 sendIntent.PutExtra(Intent.ExtraSubject, downloadedFile);
                 sendIntent.PutExtra(Intent.ExtraText, downloadedFile);
                 sendIntent.AddFlags(ActivityFlags.GrantReadUriPermission);
-                sendIntent.SetFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
+                sendIntent.AddFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
                 sendIntent.PutExtra(Intent.ExtraEmail, new string[] { "" });
                 try
                 {

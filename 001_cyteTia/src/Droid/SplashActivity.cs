@@ -47,6 +47,8 @@ namespace cyteTia.Droid
             }
             catch (Exception)
             {
+                // A failed check gives the user the welcome screen's options as well.
+                StartActivity(new Intent(Application.Context, typeof(WelcomeActivity)));
             }
         }
 
@@ -72,7 +74,7 @@ namespace cyteTia.Droid
                         //check path of the images
                         ContextWrapper cw = new ContextWrapper(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity);
                         // path to /data/data/yourapp/app_imgDir
-                        Java.IO.File directory = cw.GetDir("imgDir", FileCreationMode.WorldReadable);
+                        Java.IO.File directory = cw.GetDir("imgDir", FileCreationMode.Private);
                         Java.IO.File mypath = new Java.IO.File(directory, FileHelper.GetImageFilename(route.Image.Url) + ".png");
 
                         // Only the first route with an image URL decides the result; later routes

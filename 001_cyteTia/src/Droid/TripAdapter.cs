@@ -53,6 +53,8 @@ namespace cyteTia.Droid {
             // Rows are disabled so they cannot be clicked or selected.
             view.Enabled = false;
             var content = view.FindViewById<LinearLayout>(Resource.Id.rowLayout);
+            // A recycled row is emptied before this leg's icon and text go in.
+            content.RemoveAllViews();
 
             var text = ContentHelper.GetTextMulti(CrossCurrentActivity.Current.Activity, "");
             text.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent) { Weight = 1 };

@@ -63,17 +63,21 @@ namespace cyteTia.Fragments
                     }
                 }
             }
-            // Without an image URL no load runs, so a recycled view can keep the previous card's
-            // picture.
+            // Without an image URL no load runs and the card's image is cleared, so a recycled
+            // view does not keep the previous card's picture.
             if (!string.IsNullOrEmpty(imageUrl))
             {
                 ContextWrapper cw = new ContextWrapper(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity);
                 string fileName = FileHelper.GetImageFilename(imageUrl);
                 // Loads only a local copy named from the URL plus ".png" under "imgDir"; Picasso
                 // shows the placeholder while loading.
-                Java.IO.File directory = cw.GetDir("imgDir", FileCreationMode.WorldReadable);
+                Java.IO.File directory = cw.GetDir("imgDir", FileCreationMode.Private);
                 Java.IO.File file = new Java.IO.File(directory, fileName + ".png");
                 Picasso.With(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity).Load(file).Placeholder(Resource.Drawable.Placeholder).Into(vh.Image);
+            }
+            else
+            {
+                vh.Image.SetImageDrawable(null);
             }
             // Needs at least one content node; FirstOrDefault returns null otherwise and reading
             // ContentNode throws.

@@ -39,6 +39,7 @@ namespace cyteTia.Fragments
         private List<Category> list;
 
         private List<Pois> newList;
+        EventHandler realmChanged;
 
         public DiscoverFragment()
         {
@@ -143,9 +144,9 @@ namespace cyteTia.Fragments
                 }
             }
 
-            // A new handler is added on every call, and nothing removes it. The list is rebuilt
-            // only when Settings.ReloadData is set.
-            realm.RealmChanged += (object sender, EventArgs e) =>
+            // The handler is removed again in OnDestroyView. The list is rebuilt only when
+            // Settings.ReloadData is set.
+            realm.RealmChanged += realmChanged = (object sender, EventArgs e) =>
             {
                 if (Settings.ReloadData)
                 {
@@ -179,6 +180,12 @@ namespace cyteTia.Fragments
 
 
             };
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            realm.RealmChanged -= realmChanged;
         }
 
         void OnItemClick(object sender, int position)
@@ -224,6 +231,11 @@ namespace cyteTia.Fragments
             listView.Adapter = new AlertListViewAdapter(CrossCurrentActivity.Current.Activity, list, sparseArray);
             listView.ItemClick += ListView_ItemClick;
             listView.ChoiceMode = ChoiceMode.Multiple;
+            // The rows checked at the last OK start checked, so OK alone keeps the filter.
+            for (int i = 0; sparseArray != null && i < sparseArray.Size(); i++)
+            {
+                listView.SetItemChecked(sparseArray.KeyAt(i), sparseArray.ValueAt(i));
+            }
             listDialog.SetView(listView);
             listDialog.SetButton2(ContentHelper.GetString("reset"), HandleEventHandler);
             listDialog.SetButton((int)DialogButtonType.Positive, ContentHelper.GetString("internet_alert_positive"), ClickedOkButton);
@@ -236,13 +248,13 @@ namespace cyteTia.Fragments
             if (listView.IsItemChecked(e.Position) == true)
             {
                 listView.SetItemChecked(e.Position, true);
-                ((ViewGroup)listView).GetChildAt(e.Position)
+                e.View
                            .SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorPrimaryDark)));
             }
             else
             {
                 listView.SetItemChecked(e.Position, false);
-                ((ViewGroup)listView).GetChildAt(e.Position)
+                e.View
                            .SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorListBackground)));
             }
         }
@@ -268,8 +280,8 @@ namespace cyteTia.Fragments
             sparseArray = listView.CheckedItemPositions;
             newList = new List<Pois>();
 
-            // Nothing ever toggled means no filter, so the full list is shown.
-            if (sparseArray.Size() == 0)
+            // No row checked means no filter, so the full list is shown.
+            if (sparseArray.IndexOfValue(true) < 0)
             {
                 newList = pois;
                 mAdapter = new DiscoverAlbumAdapter(newList);
@@ -284,7 +296,7 @@ namespace cyteTia.Fragments
             for (int i = 0; i < sparseArray.Size(); i++)
             {
                 // A row that was checked and then unchecked stays as a key with false, so it is
-                // skipped; if every key is false the list ends up empty instead of full.
+                // skipped.
                 if (sparseArray.ValueAt(i) == true)
                 {
                     int id = list[sparseArray.KeyAt(i)].Id;

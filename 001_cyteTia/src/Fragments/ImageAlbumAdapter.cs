@@ -49,8 +49,8 @@ namespace cyteTia.Fragments
             // Get element from your dataset at this position and replace the contents of the view with that element
             ImageViewHolder myHolder = holder as ImageViewHolder;
 
-            // Routes without an image skip the picture and the colour strip; a recycled holder
-            // keeps whatever it showed before.
+            // Routes without an image get no picture and no colour strip, so a recycled holder
+            // does not keep what it showed before.
             if (this.routes[position].Image != null)
             {
                 ContextWrapper cw = new ContextWrapper(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity);
@@ -69,6 +69,11 @@ namespace cyteTia.Fragments
                 .Transform(new HeightTransformation(400))
                 .Into(myHolder.Image);
             }            
+            else
+            {
+                myHolder.Image.SetImageDrawable(null);
+                myHolder.Spacer.SetBackgroundColor(Color.Transparent);
+            }
 
             var text = this.routes[position].Name;
 
@@ -79,8 +84,8 @@ namespace cyteTia.Fragments
             var separatorIndex = text.IndexOf(" – ");
             if (separatorIndex > 0)
             {
-                // Replace changes every occurrence of the prefix text, not just the first one.
-                text = text.Replace(text.Substring(0, separatorIndex), text.Substring(0, separatorIndex).ToUpper());
+                // Only the prefix before the separator is upper-cased.
+                text = text.Substring(0, separatorIndex).ToUpper() + text.Substring(separatorIndex);
             }
             text = text.Replace(" – ", "\n");
             myHolder.Caption.Text = text;

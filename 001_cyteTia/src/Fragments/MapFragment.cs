@@ -64,6 +64,7 @@ namespace cyteTia.Fragments {
         private Marker activMarker;
         private Icon oldIcon;
         private Realm realm;
+        private EventHandler realmChanged;
         private Project data;
         private bool clearLift;
         private bool drawLift;
@@ -85,7 +86,7 @@ namespace cyteTia.Fragments {
             CheckMap();
 
             realm = Manager.GetRealm(Settings.Language);
-            realm.RealmChanged += (sender, e) => {
+            realm.RealmChanged += realmChanged = (sender, e) => {
                 if(Settings.ReloadData) {
                 }
             };
@@ -250,7 +251,7 @@ namespace cyteTia.Fragments {
                         var route = routes.Where(d => d.Id == Settings.SelectedRouteId).First();
                         CheckRoute(route);
                     } else {
-                        CheckRoute(false);
+                        CheckRoute(true);
                     }
                     liftsOnMap = false;
                 }
@@ -341,7 +342,7 @@ namespace cyteTia.Fragments {
                         var route = routes.Where(d => d.Id == Settings.SelectedRouteId).First();
                         CheckRoute(route);
                     } else {
-                        CheckRoute(false);
+                        CheckRoute(true);
                     }
                     toiletOnMap = false;
                 }
@@ -518,7 +519,7 @@ namespace cyteTia.Fragments {
                     hint = trip.LegList.Leg[i].Name + " Richtung " + trip.LegList.Leg[i].Direction;
                     color = Android.Graphics.Color.OrangeRed.ToArgb();
                 }
-                if(i == 0) {
+                if(i == 0 && trip.LegList.Leg.Count > 1) {
                     var marker = new MarkerOptions();
                     marker.SetTitle(trip.LegList.Leg[i].Origin.Name);
                     marker.SetSnippet(hint);
@@ -975,13 +976,12 @@ namespace cyteTia.Fragments {
             if(listView.IsItemChecked(e.Position)) {
                 // Checked
                 listView.SetItemChecked(e.Position, true);
-                // GetChildAt takes a visible-child index, and here it is given an adapter
-                // position; the two match only while the list is scrolled to the top.
-                listView.GetChildAt(e.Position).SetBackgroundColor(new Color(ContextCompat.GetColor(CrossCurrentActivity.Current.Activity, Resource.Color.colorListChecked)));
+                // The clicked row itself is coloured, wherever the list is scrolled.
+                e.View.SetBackgroundColor(new Color(ContextCompat.GetColor(CrossCurrentActivity.Current.Activity, Resource.Color.colorListChecked)));
             } else {
                 // Not checked
                 listView.SetItemChecked(e.Position, false);
-                listView.GetChildAt(e.Position).SetBackgroundColor(new Color(ContextCompat.GetColor(CrossCurrentActivity.Current.Activity, Resource.Color.colorListDefault)));
+                e.View.SetBackgroundColor(new Color(ContextCompat.GetColor(CrossCurrentActivity.Current.Activity, Resource.Color.colorListDefault)));
             }
         }
 
@@ -1041,6 +1041,11 @@ namespace cyteTia.Fragments {
                 mapView.OnResume();
             }
             base.OnResume();
+        }
+
+        public override void OnDestroyView() {
+            base.OnDestroyView();
+            realm.RealmChanged -= realmChanged;
         }
 
         public override void OnDestroy() {

@@ -37,6 +37,7 @@ namespace cyteTia.Fragments
         private ImageAlbumAdapter mAdapter;
         private List<Route> routes;
         private View view;
+        private EventHandler realmChanged;
 
         public RouteFragment()
         {
@@ -105,9 +106,9 @@ namespace cyteTia.Fragments
             realm = Manager.GetRealm(Settings.Language);
             routes = realm.All<Route>().ToList();
 
-            // Each call adds another handler to the same Realm; the list and adapter are rebuilt
-            // on every change, but only while Settings.ReloadData is set.
-            realm.RealmChanged += (sender, e) =>
+            // The handler is removed again in OnDestroyView; the list and adapter are rebuilt on
+            // every change, but only while Settings.ReloadData is set.
+            realm.RealmChanged += realmChanged = (sender, e) =>
             {
                 if(Settings.ReloadData)
                 {
@@ -133,6 +134,12 @@ namespace cyteTia.Fragments
                     mRecyclerView.SetAdapter(mAdapter);
                 }                
             };
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            realm.RealmChanged -= realmChanged;
         }
 
         /// <summary>
