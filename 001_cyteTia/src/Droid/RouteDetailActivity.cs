@@ -382,6 +382,11 @@ namespace cyteTia.Droid
 
                 Picasso.With(CrossCurrentActivity.Current.Activity).Load(imagePath).Into(vh.Image);
             }
+            else
+            {
+                // A recycled holder does not keep the previous stop's picture.
+                vh.Image.SetImageDrawable(null);
+            }
 
             // The caption is the title of the stop's first content node.
             vh.Caption.Text = pois[position].ContentNodes.FirstOrDefault().ContentNode.Title;

@@ -130,7 +130,7 @@ namespace Android.Widget
         public bool AdjustViewBounds { get; set; }
         public void SetImageResource(int resId) { Source = "@drawable/" + ResourceTable.EntryName(resId); Drawable = new Android.Graphics.Drawables.BitmapDrawable(BitmapFactory.DecodeResource(Resources, resId)) { ResourceId = resId }; Android.App.ActivityStack.Changed(); }
         public void SetImageBitmap(Bitmap bm) { Source = bm?.Source ?? "bitmap"; Drawable = new Android.Graphics.Drawables.BitmapDrawable(bm); Android.App.ActivityStack.Changed(); }
-        public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable d) { Drawable = d; Source = d is Android.Graphics.Drawables.BitmapDrawable b ? b.Bitmap?.Source : "drawable"; Android.App.ActivityStack.Changed(); }
+        public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable d) { Drawable = d; Source = d is Android.Graphics.Drawables.BitmapDrawable b ? b.Bitmap?.Source : d == null ? null : "drawable"; Android.App.ActivityStack.Changed(); }
         public void SetScaleType(ScaleType type) { }
         public void SetAdjustViewBounds(bool value) => AdjustViewBounds = value;
         public void SetColorFilter(Color color) { }
