@@ -69,7 +69,7 @@ namespace Tests
             Assert.Contains("AutofitTextView \"Street 2\"", detail);
             Assert.Contains("\"Daily 9:00 to 18:00\"", detail);
             Assert.Contains("[system] Intent { android.intent.action.CALL tel:+49 30 222222 }", AppRun.After(output, "choose positive"));
-            // A place without directions shows its address without the map and directions buttons.
+            // A place without directions opens and shows its address.
             detail = AppRun.After(app.Run(app.Downloaded(), "back", "menu nav_discover", "item recyclerView 2"), "item recyclerView 2");
             Assert.Contains("AutofitTextView \"Street 4\"", detail);
             Assert.DoesNotContain("\n! ", detail);
