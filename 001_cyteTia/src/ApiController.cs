@@ -50,14 +50,13 @@ namespace cyteTia
                 realmEN.Write(() =>
                 {
                     realmEN.RemoveAll();
-                    Project restaurant = new Project();
-                    restaurant = response.Data;
+                    var project = response.Data;
                     // The stored name gets a language suffix, e.g. "berlin" becomes "berlin_en",
                     // and Add with update set to true replaces any record with the same primary
                     // key.
-                    restaurant.Name = name + "_en";
-                    restaurant.Language = "en";
-                    realmEN.Add<Project>(restaurant, true);
+                    project.Name = name + "_en";
+                    project.Language = "en";
+                    realmEN.Add<Project>(project, true);
                 });
 			}catch (Exception) { 
 
@@ -75,11 +74,10 @@ namespace cyteTia
                 realmDE.Write(() =>
                 {
                     realmDE.RemoveAll();
-                    Project restaurant = new Project();
-                    restaurant = response.Data;
-                    restaurant.Name = name + "_de";
-                    restaurant.Language = "de";
-                    realmDE.Add<Project>(restaurant, true);
+                    var project = response.Data;
+                    project.Name = name + "_de";
+                    project.Language = "de";
+                    realmDE.Add<Project>(project, true);
                 });
 
             }

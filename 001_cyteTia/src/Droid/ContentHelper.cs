@@ -185,11 +185,11 @@ namespace cyteTia.Droid
 
         public static Space GetSpacer(Context context, int? height = null)
         {
-            Space button = new Space(context);
+            Space spacer = new Space(context);
             // The default minimum height is 40 px.
-            button.SetMinimumHeight(height ?? 40);
-            button.SetBackgroundColor(Color.Transparent);
-            return button;
+            spacer.SetMinimumHeight(height ?? 40);
+            spacer.SetBackgroundColor(Color.Transparent);
+            return spacer;
         }
 
         public static AutofitTextView GetHeadline1(Context context, string text, Color? color = null)
@@ -268,13 +268,13 @@ namespace cyteTia.Droid
             {
                 // Icons are gathered across every component of type "icon", in their original
                 // order.
-                foreach (var item_2 in comp.Components)
+                foreach (var component in comp.Components)
                 {
 
-                    if (item_2.Type == "icon")
+                    if (component.Type == "icon")
                     {
 
-                        foreach (Icon icon in item_2.Attributes.Icons)
+                        foreach (Icon icon in component.Attributes.Icons)
                         {
 
                             string img = icon.Icon128;

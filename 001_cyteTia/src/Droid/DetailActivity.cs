@@ -97,8 +97,7 @@ namespace cyteTia.Droid
                 var ID = Intent.GetStringExtra("ID") ?? Settings.CurrentId;
                 Settings.CurrentId = ID;
                 id = Int32.Parse(ID);
-            } catch (Exception e) {
-                var _ = e.Message;
+            } catch (Exception) {
             }
             GetDetail();
         }
@@ -329,8 +328,7 @@ namespace cyteTia.Droid
                             .Last().Attributes.Images.First().Url;
                 }
             }
-            catch (Exception ex) {
-                var _ = ex.Message;
+            catch (Exception) {
             }
 
             LinearLayout textLayout = new LinearLayout(CrossCurrentActivity.Current.Activity);

@@ -255,10 +255,7 @@ namespace cyteTia.Droid {
         /// <returns>The image filename.</returns>
         /// <param name="filename">Filename.</param>
         public static string GetImageFilename(string filename) {
-            string temp = filename.Remove(0, filename.IndexOf("sha=", StringComparison.Ordinal) + 4);
-
-
-            return temp;
+            return filename.Remove(0, filename.IndexOf("sha=", StringComparison.Ordinal) + 4);
         }
 
         /// <summary>
@@ -269,9 +266,7 @@ namespace cyteTia.Droid {
         public static string GetIconFilename(string filename) {
             // Keeps what follows "128px" and one more character, e.g. "icons/128px-bus.png" gives
             // "bus.png". Without "128px", the first 5 characters are removed.
-            string temp = filename.Remove(0, filename.IndexOf("128px", StringComparison.Ordinal) + 6);
-
-            return temp;
+            return filename.Remove(0, filename.IndexOf("128px", StringComparison.Ordinal) + 6);
         }
 
         /// <summary>
@@ -282,9 +277,7 @@ namespace cyteTia.Droid {
         public static string GetDocFilename(string filename) {
             // Keeps what follows ".pdf" and one more character, e.g. "a.pdf?x1" gives "x1".
             // Without ".pdf", the first 4 characters are removed.
-            string temp = filename.Remove(0, filename.IndexOf(".pdf", StringComparison.Ordinal) + 5);
-
-            return temp;
+            return filename.Remove(0, filename.IndexOf(".pdf", StringComparison.Ordinal) + 5);
         }
 
         /// <summary>
@@ -310,26 +303,25 @@ namespace cyteTia.Droid {
                 foreach (Category category in defaultProj.Categories) {
                     if (category.Image != null && !string.IsNullOrEmpty(category.Image.Url)) {
                         var filename = GetImageFilename(category.Image.Url);
-                        Bitmap temp;
+                        Bitmap bitmap;
                         try {
                             // The cached file is keyed by the name taken from the URL. If that
                             // throws, the full URL is tried as the name.
-                            temp = Load(filename);
+                            bitmap = Load(filename);
                         } catch (System.Exception e) {
                             System.Console.WriteLine(e.Message);
-                            temp = Load(category.Image.Url);
+                            bitmap = Load(category.Image.Url);
                         }
 
                         // Downloads only when nothing is cached and a connection is reported. The
                         // image is saved in the background for later runs.
-                        if (temp == null && CrossConnectivity.Current.IsConnected) {
-                            Bitmap tempPic = await GetImageBitmapFromUrl(GlobalSettings.BrateVelUrl + category.Image.Url);
-                            temp = tempPic;
-                            Save(filename, temp);
+                        if (bitmap == null && CrossConnectivity.Current.IsConnected) {
+                            bitmap = await GetImageBitmapFromUrl(GlobalSettings.BrateVelUrl + category.Image.Url);
+                            Save(filename, bitmap);
                         }
                         // Without a stored or downloaded image the category gets no icon, and its
                         // markers keep the default one.
-                        if (temp == null) {
+                        if (bitmap == null) {
                             continue;
                         }
 
@@ -340,25 +332,25 @@ namespace cyteTia.Droid {
                         // With a 1080 px screen and an IconFactor of 12, a 128x128 image becomes
                         // 90x90.
                         var width = displaymetrics.WidthPixels / GlobalSettings.IconFactor;
-                        var height = width * temp.Height / temp.Width;
+                        var height = width * bitmap.Height / bitmap.Width;
 
-                        temp = Bitmap.CreateScaledBitmap(temp, width, height, true);
+                        bitmap = Bitmap.CreateScaledBitmap(bitmap, width, height, true);
 
                         // If a category Id repeats, the first icon is kept.
                         if (!Settings.Icons.ContainsKey(category.Id)) {
-                            Settings.Icons.Add(category.Id, iconFactory.FromBitmap(temp));
+                            Settings.Icons.Add(category.Id, iconFactory.FromBitmap(bitmap));
                         }
 
                         // The big icon divides by IconFactor - 8, e.g. 1080 / 4 = 270 px, so
                         // IconFactor must be above 8. It is scaled up from the small bitmap, not
                         // from the original.
                         width = displaymetrics.WidthPixels / (GlobalSettings.IconFactor - 8);
-                        height = width * temp.Height / temp.Width;
+                        height = width * bitmap.Height / bitmap.Width;
 
-                        temp = Bitmap.CreateScaledBitmap(temp, width, height, true);
+                        bitmap = Bitmap.CreateScaledBitmap(bitmap, width, height, true);
 
                         if (!Settings.IconsBig.ContainsKey(category.Id)) {
-                            Settings.IconsBig.Add(category.Id, iconFactory.FromBitmap(temp));
+                            Settings.IconsBig.Add(category.Id, iconFactory.FromBitmap(bitmap));
                         }
 
                     }

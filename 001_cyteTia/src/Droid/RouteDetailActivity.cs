@@ -98,7 +98,7 @@ namespace cyteTia.Droid
                 // Any exception from setting nested scrolling is ignored, so building the screen
                 // continues either way.
                 try { mRecyclerView.NestedScrollingEnabled = false; }
-                catch (Exception ex) { };
+                catch (Exception ex) { }
 
                 // The header image is added only when the route has an image URL. It is sized to
                 // the full screen width.
@@ -148,7 +148,7 @@ namespace cyteTia.Droid
 
                 // MAP BUTTON
                 var mapButton = ContentHelper.GetButton(this, ContentHelper.GetString("onmap"));
-                (mapButton).Click += MapButton_Click;
+                mapButton.Click += MapButton_Click;
                 wrapper.AddView(mapButton);
 
                  // SPACER

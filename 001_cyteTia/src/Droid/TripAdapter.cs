@@ -116,11 +116,9 @@ namespace cyteTia.Droid {
 
                 // One item per line: departure time with "from", origin, line with "towards" and
                 // direction, destination, then arrival time with "to".
-                string temp = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
+                text.Text = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
                     "\n" + transMode + " " + ContentHelper.GetString("towards") + " " + towards + "\n" + termStation +
                     "\n" + termTime + " " + ContentHelper.GetString("to") + " \n";
-
-                text.Text = temp;
             } else if (tripList.Leg[position].Type == "WALK") {
                 icon.SetImageResource(Resource.Drawable.walk);
                 string fromStation = tripList.Leg[position].Origin.Name;
@@ -128,10 +126,8 @@ namespace cyteTia.Droid {
                 string termStation = tripList.Leg[position].Destination.Name;
                 string termTime = tripList.Leg[position].Destination.Time.Substring(0, 5);
 
-                string temp = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
+                text.Text = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
                     "\n" + termStation + "\n" + termTime + " " + ContentHelper.GetString("to") + " \n";
-
-                text.Text = temp;
             }
 
             return view;

@@ -237,7 +237,7 @@ namespace cyteTia.Fragments
                 listView.SetItemChecked(sparseArray.KeyAt(i), sparseArray.ValueAt(i));
             }
             listDialog.SetView(listView);
-            listDialog.SetButton2(ContentHelper.GetString("reset"), HandleEventHandler);
+            listDialog.SetButton2(ContentHelper.GetString("reset"), ClickedResetButton);
             listDialog.SetButton((int)DialogButtonType.Positive, ContentHelper.GetString("internet_alert_positive"), ClickedOkButton);
             listDialog.Show();
         }
@@ -248,18 +248,16 @@ namespace cyteTia.Fragments
             if (listView.IsItemChecked(e.Position) == true)
             {
                 listView.SetItemChecked(e.Position, true);
-                e.View
-                           .SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorPrimaryDark)));
+                e.View.SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorPrimaryDark)));
             }
             else
             {
                 listView.SetItemChecked(e.Position, false);
-                e.View
-                           .SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorListBackground)));
+                e.View.SetBackgroundColor(new Color(ContextCompat.GetColor(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, Resource.Color.colorListBackground)));
             }
         }
 
-        private void HandleEventHandler(object sender, DialogClickEventArgs e)
+        private void ClickedResetButton(object sender, DialogClickEventArgs e)
         {
             // Reset shows all image places again and clears the remembered checks.
             newList = pois;

@@ -115,7 +115,7 @@ namespace cyteTia.Fragments {
                 var projectInfo = await apiController.GetProjectInfos("cytetia");
                 var lastUpdate = projectInfo.Projects.FirstOrDefault().UpdatedAt;
                 if(Settings.LastUpdate != lastUpdate) {
-                    var action = UserDialogs.Instance.Alert(ContentHelper.GetString("update_message"), ContentHelper.GetString("update_title"), ContentHelper.GetString("gps_alert_positive"));
+                    UserDialogs.Instance.Alert(ContentHelper.GetString("update_message"), ContentHelper.GetString("update_title"), ContentHelper.GetString("gps_alert_positive"));
                 }
             } catch(Exception ex) {
 
@@ -650,7 +650,7 @@ namespace cyteTia.Fragments {
                     blueLines.Add(new LatLng(route.Coords[i].Latitude, route.Coords[i].Longitude));
                     // route.Color is expected to be a bare hex string with no leading '#'. Tracks
                     // strip '#' before parsing, but routes do not.
-                    blueLines.SetColor((int)Color.ParseColor("#" + route.Color));
+                    blueLines.SetColor(Color.ParseColor("#" + route.Color));
                     blueLines.SetWidth(4);
                     map.AddPolyline(blueLines);
                 }
@@ -672,7 +672,6 @@ namespace cyteTia.Fragments {
                 }
 
                 foreach(var item in poiList) {
-                    var poi = item.Name;
                     var marker = new MarkerOptions();
                     marker.SetTitle(item.Name);
                     marker.SetPosition(new LatLng(item.Latitude, item.Longitude));
@@ -704,7 +703,7 @@ namespace cyteTia.Fragments {
                             var polylineOptions = new PolylineOptions();
                             polylineOptions.Add(new LatLng(track.Coords[i - 1].Latitude, track.Coords[i - 1].Longitude));
                             polylineOptions.Add(new LatLng(track.Coords[i].Latitude, track.Coords[i].Longitude));
-                            polylineOptions.SetColor((int)Color.ParseColor("#" + track.Color.Replace("#", "")));
+                            polylineOptions.SetColor(Color.ParseColor("#" + track.Color.Replace("#", "")));
                             polylineOptions.SetWidth(3);
                             map.AddPolyline(polylineOptions);
                         }
@@ -756,7 +755,7 @@ namespace cyteTia.Fragments {
                             blueLines = new PolylineOptions();
                             blueLines.Add(new LatLng(route.Coords[i - 1].Latitude, route.Coords[i - 1].Longitude));
                             blueLines.Add(new LatLng(route.Coords[i].Latitude, route.Coords[i].Longitude));
-                            blueLines.SetColor((int)Color.ParseColor("#" + route.Color));
+                            blueLines.SetColor(Color.ParseColor("#" + route.Color));
                             blueLines.SetWidth(4);
                             map.AddPolyline(blueLines);
                         }
@@ -772,7 +771,6 @@ namespace cyteTia.Fragments {
                 // of the checked categories, deduplicated.
                 if(SparseArray == null || SparseArray.Size() == 0) {
                     foreach(var poi in data.Pois) {
-                        var name = poi.Name;
                         var marker = new MarkerOptions();
                         marker.SetTitle(poi.Name);
                         marker.SetPosition(new LatLng(poi.Latitude, poi.Longitude));
@@ -812,7 +810,6 @@ namespace cyteTia.Fragments {
                         }
                     }
                     foreach(var item in poiList) {
-                        var poi = item.Name;
                         var marker = new MarkerOptions();
                         marker.SetTitle(item.Name);
                         marker.SetPosition(new LatLng(item.Latitude, item.Longitude));
@@ -832,7 +829,7 @@ namespace cyteTia.Fragments {
                             var polylineOptions = new PolylineOptions();
                             polylineOptions.Add(new LatLng(track.Coords[i - 1].Latitude, track.Coords[i - 1].Longitude));
                             polylineOptions.Add(new LatLng(track.Coords[i].Latitude, track.Coords[i].Longitude));
-                            polylineOptions.SetColor((int)Color.ParseColor("#" + track.Color.Replace("#", "")));
+                            polylineOptions.SetColor(Color.ParseColor("#" + track.Color.Replace("#", "")));
                             polylineOptions.SetWidth(3);
                             map.AddPolyline(polylineOptions);
                         }
@@ -861,7 +858,7 @@ namespace cyteTia.Fragments {
                     position = new Position() {
                         Latitude = lastloc.Latitude,
                         Longitude = lastloc.Longitude
-                    }; ;
+                    };
                 }
             }
             if(position != null && map != null) {
@@ -872,7 +869,7 @@ namespace cyteTia.Fragments {
                 map.AnimateCamera(CameraUpdateFactory.NewCameraPosition(zoom), 3000);
                 map.MyLocationEnabled = true;
             } else {
-                var action = UserDialogs.Instance.Alert(ContentHelper.GetString("gps_alert_message"), ContentHelper.GetString("attention"), ContentHelper.GetString("gps_alert_positive"));
+                UserDialogs.Instance.Alert(ContentHelper.GetString("gps_alert_message"), ContentHelper.GetString("attention"), ContentHelper.GetString("gps_alert_positive"));
             }
             menuRed.Toggle(true);
         }
@@ -965,7 +962,7 @@ namespace cyteTia.Fragments {
                 dlgAlert.SetTitle(ContentHelper.GetString("menu_categories"));
                 dlgAlert.SetView(listView);                
 
-                dlgAlert.SetButton2(ContentHelper.GetString("reset"), HandleEventHandler);
+                dlgAlert.SetButton2(ContentHelper.GetString("reset"), ClickedResetButton);
                 dlgAlert.SetButton((int)DialogButtonType.Positive, ContentHelper.GetString("internet_alert_positive"), ClickedOkButton);
             }
             dlgAlert.Show();
@@ -989,7 +986,7 @@ namespace cyteTia.Fragments {
         /// The Reset button rebuilds the adapter with the current selection before clearing
         /// SparseArray, then redraws everything without moving the camera.
         /// </summary>
-        private void HandleEventHandler(object sender, DialogClickEventArgs e) {
+        private void ClickedResetButton(object sender, DialogClickEventArgs e) {
             listView.Adapter = new AlertListViewAdapter(CrossCurrentActivity.Current.Activity, list, SparseArray);
             SparseArray = null;
             menuClear.Visibility = ViewStates.Invisible;
