@@ -11,7 +11,7 @@ namespace cyteTia
 	[Preserve(AllMembers = true)]
 	public class Destination : RealmObject
 	{
-		#region Property Setter 1
+		#region Property Setter
 
 		[Preserve]
 		[JsonProperty("Notes")]
@@ -24,9 +24,6 @@ namespace cyteTia
 		[Preserve]
 		[JsonProperty("type")]
 		public string Type { get; set; }
-
-		#endregion
-		#region Property Setter 2
 
 		[Preserve]
 		[JsonProperty("id")]

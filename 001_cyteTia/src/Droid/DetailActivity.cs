@@ -287,7 +287,7 @@ namespace cyteTia.Droid
                                     if (!String.IsNullOrEmpty(icon128))
                                     {
 
-                                        var flag = true;
+                                        var isNewIcon = true;
                                         // Icons are made unique by their Icon128 value. The first
                                         // icon seen with a given value is kept, and any later icon
                                         // with the same value is dropped.
@@ -295,11 +295,11 @@ namespace cyteTia.Droid
                                         {
                                             if (i.Icon128 == icon.Icon128)
                                             {
-                                                flag = false;
+                                                isNewIcon = false;
                                             }
                                         }
 
-                                        if (flag)
+                                        if (isNewIcon)
                                         {
                                             icons.Add(icon);
                                         }

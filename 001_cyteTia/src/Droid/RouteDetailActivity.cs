@@ -80,10 +80,10 @@ namespace cyteTia.Droid
                 realm = Manager.GetRealm(Settings.Language);
                 pois = realm.All<Pois>().ToList();
 
-                var test1 = realm.All<Route>().ToList();
+                var routes = realm.All<Route>().ToList();
                 // First throws if no route matches Settings.SelectedRouteId, so a valid id must be
                 // set before this activity starts.
-                route = test1.Where(d => d.Id == Settings.SelectedRouteId).First();
+                route = routes.Where(d => d.Id == Settings.SelectedRouteId).First();
 
                 // WRAPPER
                 LinearLayout wrapper = new LinearLayout(CrossCurrentActivity.Current.Activity);
@@ -257,16 +257,16 @@ namespace cyteTia.Droid
 
             void OnItemClick(object sender, Pois poi)
             {
-                Intent mainActivity = new Intent(this, typeof(DetailActivity));
+                Intent detailIntent = new Intent(this, typeof(DetailActivity));
                 // The id is passed as a string. The extra key names must match the ones
                 // DetailActivity reads.
-                mainActivity.PutExtra("ID", poi.Id.ToString());
-                mainActivity.PutExtra("Disvocer", "true");
-                mainActivity.AddCategory("android.intent.category.HOME");
+                detailIntent.PutExtra("ID", poi.Id.ToString());
+                detailIntent.PutExtra("Disvocer", "true");
+                detailIntent.AddCategory("android.intent.category.HOME");
                 // ClearTop brings back an existing DetailActivity, clearing the activities above
                 // it, instead of stacking a new copy.
-                mainActivity.AddFlags(ActivityFlags.ClearTop);
-                StartActivity(mainActivity);
+                detailIntent.AddFlags(ActivityFlags.ClearTop);
+                StartActivity(detailIntent);
             }
 
             private void MapButton_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace cyteTia.Droid
             {
                 // Short-circuits, so the Realm is opened only when the download flag is set. Any
                 // false result sends the user to the welcome screen.
-                if (Retrieveset() && CheckFiles() && !Settings.NotUpdateTo11)
+                if (IsDownloaded() && CheckFiles() && !Settings.NotUpdateTo11)
                 {
                     if(Settings.Icons == null || Settings.Icons.Count == 0)
                     {
@@ -86,7 +86,7 @@ namespace cyteTia.Droid
             return false;
         }
        
-        private bool Retrieveset()
+        private bool IsDownloaded()
         {
             try
             {

@@ -18,7 +18,7 @@ namespace cyteTia.Droid {
     /// walking legs.
     /// </summary>
     public class TripAdapter : BaseAdapter {
-        LegList tripList;
+        LegList legList;
         Activity activity;
         Realm realm;
         string tripId;
@@ -26,9 +26,9 @@ namespace cyteTia.Droid {
 
         public TripAdapter(Activity activity, Trip trip) {
             this.activity = activity;
-            tripList = trip.LegList;
+            legList = trip.LegList;
             // The count is fixed here, so later changes to the leg list are not reflected.
-            count = tripList.Leg.Count();
+            count = legList.Leg.Count();
         }
 
         public override int Count {
@@ -69,43 +69,43 @@ namespace cyteTia.Droid {
 
             // Only "JNY" and "WALK" legs get text. Other types keep the default flag and an empty
             // text.
-            if (tripList.Leg[position].Type == "JNY") {
+            if (legList.Leg[position].Type == "JNY") {
 
                 // The color comes from the first letter of Category, which must not be empty or
                 // Substring throws. Later checks win: "MB" starts with M (blue) but then matches
                 // the B rule and ends up wine.
-                if (tripList.Leg[position].Category.Substring(0, 1) == "U") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "U") {
                     icon.SetImageResource(Resource.Drawable.flag_right);
                 }
 
-                if (tripList.Leg[position].Category.Substring(0, 1) == "T" || tripList.Leg[position].Category.Substring(0, 1) == "M") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "T" || legList.Leg[position].Category.Substring(0, 1) == "M") {
                     icon.SetImageResource(Resource.Drawable.flag_right_blue);
                 }
 
-                if (tripList.Leg[position].Category.Substring(0, 1) == "B" || tripList.Leg[position].Category == "MB") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "B" || legList.Leg[position].Category == "MB") {
                     icon.SetImageResource(Resource.Drawable.flag_right_wine);
                 }
 
-                if (tripList.Leg[position].Category.Substring(0, 1) == "S") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "S") {
                     icon.SetImageResource(Resource.Drawable.flag_right_green);
                 }
 
-                if (tripList.Leg[position].Category.Substring(0, 1) == "R") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "R") {
                     icon.SetImageResource(Resource.Drawable.flag_right_grey);
                 }
 
-                if (tripList.Leg[position].Category.Substring(0, 1) == "F") {
+                if (legList.Leg[position].Category.Substring(0, 1) == "F") {
                     icon.SetImageResource(Resource.Drawable.flag_right_brown);
                 }
 
-                string fromStation = tripList.Leg[position].Origin.Name;
+                string fromStation = legList.Leg[position].Origin.Name;
                 // Times are cut to five characters, e.g. "14:05:00" gives "14:05". Shorter strings
                 // throw.
-                string fromTime = tripList.Leg[position].Origin.Time.Substring(0, 5);
-                string termStation = tripList.Leg[position].Destination.Name;
-                string termTime = tripList.Leg[position].Destination.Time.Substring(0, 5);
-                string transMode = tripList.Leg[position].Name;
-                string towards = tripList.Leg[position].Direction;
+                string fromTime = legList.Leg[position].Origin.Time.Substring(0, 5);
+                string termStation = legList.Leg[position].Destination.Name;
+                string termTime = legList.Leg[position].Destination.Time.Substring(0, 5);
+                string transMode = legList.Leg[position].Name;
+                string towards = legList.Leg[position].Direction;
 
                 // Puts a space after "Tram", e.g. "Tram12" becomes "Tram 12". Any leading spaces
                 // are stripped next.
@@ -119,12 +119,12 @@ namespace cyteTia.Droid {
                 text.Text = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
                     "\n" + transMode + " " + ContentHelper.GetString("towards") + " " + towards + "\n" + termStation +
                     "\n" + termTime + " " + ContentHelper.GetString("to") + " \n";
-            } else if (tripList.Leg[position].Type == "WALK") {
+            } else if (legList.Leg[position].Type == "WALK") {
                 icon.SetImageResource(Resource.Drawable.walk);
-                string fromStation = tripList.Leg[position].Origin.Name;
-                string fromTime = tripList.Leg[position].Origin.Time.Substring(0, 5);
-                string termStation = tripList.Leg[position].Destination.Name;
-                string termTime = tripList.Leg[position].Destination.Time.Substring(0, 5);
+                string fromStation = legList.Leg[position].Origin.Name;
+                string fromTime = legList.Leg[position].Origin.Time.Substring(0, 5);
+                string termStation = legList.Leg[position].Destination.Name;
+                string termTime = legList.Leg[position].Destination.Time.Substring(0, 5);
 
                 text.Text = fromTime + " " + ContentHelper.GetString("from") + " \n" + fromStation +
                     "\n" + termStation + "\n" + termTime + " " + ContentHelper.GetString("to") + " \n";

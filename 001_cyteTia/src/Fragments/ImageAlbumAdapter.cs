@@ -57,7 +57,7 @@ namespace cyteTia.Fragments
                 var imgName = FileHelper.GetImageFilename(this.routes[position].Image.Url);
                 // Images are looked up as "<name>.png" in the private directory, named from the
                 // image URL, so the download step must have saved them under the same name.
-                Java.IO.File directory = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.Private), imgName + ".png");
+                Java.IO.File imageFile = new Java.IO.File(cw.GetDir("imgDir", FileCreationMode.Private), imgName + ".png");
 
                 // Color is stored without the leading "#"; ParseColor throws if the result is not
                 // a valid colour such as "#FF8800".
@@ -65,7 +65,7 @@ namespace cyteTia.Fragments
 
                 Picasso
                 .With(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity)
-                .Load(directory)
+                .Load(imageFile)
                 .Transform(new HeightTransformation(400))
                 .Into(myHolder.Image);
             }            
