@@ -43,8 +43,3 @@ namespace Mapbox.Services.Directions.V5.Models
         public double[] Location => (double[])JNIEnv.GetArray(JNIEnv.CallObjectMethod(Handle, JNIEnv.GetMethodID(IntPtr.Zero, "getLocation", "()[D")), JniHandleOwnership.TransferLocalRef, typeof(double));
     }
 }
-
-namespace Mapbox.Services.Route.MapboxDirections.V5.Models
-{
-    internal class NamespaceMarker { }
-}

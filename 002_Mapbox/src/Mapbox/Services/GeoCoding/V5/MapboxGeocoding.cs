@@ -84,6 +84,3 @@ namespace Mapbox.Services.GeoCoding.V5.Models
         public double[] Center => (double[])JNIEnv.GetArray(JNIEnv.CallObjectMethod(Handle, JNIEnv.GetMethodID(IntPtr.Zero, "getCenter", "()[D")), JniHandleOwnership.TransferLocalRef, typeof(double));
     }
 }
-
-namespace Mapbox.Services.Geocoding.V5 { internal class NamespaceMarker { } }
-namespace Mapbox.Services.Geocoding.V5.Models { internal class NamespaceMarker { } }

@@ -8,10 +8,10 @@ using Java.Interop;
 
 
 using Square.Retrofit2;
-using Mapbox.Services.Geocoding.V5;
-using Mapbox.Services.Geocoding.V5.Models;
+using Mapbox.Services.GeoCoding.V5;
+using Mapbox.Services.GeoCoding.V5.Models;
 
-using Mapbox.Services.Route.MapboxDirections.V5.Models;
+using Mapbox.Services.Directions.V5.Models;
 using Mapbox.Services.Commons;
 using Java.Util.Concurrent;
 using System.Threading.Tasks;
